@@ -24,7 +24,7 @@ namespace SpriteLampWinforms
             SetDepthEditingStatus(false);
             // The open dialog's handler reads lastLoadClick to decide what the chosen file is, so
             // it must be set before ShowDialog.
-            lastLoadClick = ImageType.imageSet;
+            lastLoadClick = ImageType.ImageSet;
             openDialogue.ShowDialog();
         }
 
@@ -70,22 +70,22 @@ namespace SpriteLampWinforms
 
         private void saveDepthButton_Click(object sender, EventArgs e)
         {
-            lastSaveClick = ImageType.depth;
+            lastSaveClick = ImageType.DepthMap;
             // lastSaveClick tells the save dialog's handler which image to write, and the
             // suggested name comes from the core for that type.
-            saveFileDialogue.FileName = spriteLampCore.GetDefaultFilenameByType(ImageType.depth);
+            saveFileDialogue.FileName = spriteLampCore.GetDefaultFilenameByType(ImageType.DepthMap);
             saveFileDialogue.ShowDialog();
         }
         
         private void specPreview_Click(object sender, EventArgs e)
         {
-            lastLoadClick = ImageType.spec;
+            lastLoadClick = ImageType.SpecMap;
             imageRightClickMenu.Show(Control.MousePosition);
         }
 
         private void emissivePreview_Click(object sender, EventArgs e)
         {
-            lastLoadClick = ImageType.emissive;
+            lastLoadClick = ImageType.EmissiveMap;
             imageRightClickMenu.Show(Control.MousePosition);
         }
 
@@ -119,8 +119,8 @@ namespace SpriteLampWinforms
 
         private void saveAOButton_Click(object sender, EventArgs e)
         {
-            lastSaveClick = ImageType.ao;
-            saveFileDialogue.FileName = spriteLampCore.GetDefaultFilenameByType(ImageType.ao);
+            lastSaveClick = ImageType.AOMap;
+            saveFileDialogue.FileName = spriteLampCore.GetDefaultFilenameByType(ImageType.AOMap);
             saveFileDialogue.ShowDialog();
         }
 
@@ -152,7 +152,7 @@ namespace SpriteLampWinforms
 
         private void outputGifButton_Click(object sender, EventArgs e)
         {
-            lastSaveClick = ImageType.gifOut;
+            lastSaveClick = ImageType.GifPreview;
             // The filter is changed here and is not put back by the depth, AO and similar save
             // buttons, so a later save dialog keeps whichever filter was set last.
             saveFileDialogue.Filter = "Animated gifs|*.GIF; *.gif";
@@ -162,7 +162,7 @@ namespace SpriteLampWinforms
 
         private void screenshotButton_Click(object sender, EventArgs e)
         {
-            lastSaveClick = ImageType.screenshot;
+            lastSaveClick = ImageType.LightRender;
             saveFileDialogue.Filter = "Image Files|*.BMP;*.JPG;*.GIF;*.EXIF;*.PNG;*.TIFF;*.bmp;*.jpg;*.gif;*.exif;*.png;*.tiff";
             saveFileDialogue.FileName = spriteLampCore.GetCustomFilename("_Render", "png");
             saveFileDialogue.ShowDialog();
@@ -205,35 +205,35 @@ namespace SpriteLampWinforms
             //save each of the images the user has selected for saving
             if(saveNormalsCheck.Checked)
             {
-                spriteLampCore.SaveCurrentImageByType(ImageType.normal);
+                spriteLampCore.SaveCurrentImageByType(ImageType.NormalMap);
             }
             if(saveDepthCheck.Checked)
             {
-                spriteLampCore.SaveCurrentImageByType(ImageType.depth);
+                spriteLampCore.SaveCurrentImageByType(ImageType.DepthMap);
             }
             if (saveAOCheck.Checked)
             {
-                spriteLampCore.SaveCurrentImageByType(ImageType.ao);
+                spriteLampCore.SaveCurrentImageByType(ImageType.AOMap);
             }
             if(savePaletteCheck.Checked)
             {
-                spriteLampCore.SaveCurrentImageByType(ImageType.palette);
+                spriteLampCore.SaveCurrentImageByType(ImageType.PaletteMap);
             }
             if(saveIndexMapCheck.Checked)
             {
-                spriteLampCore.SaveCurrentImageByType(ImageType.indexMap);
+                spriteLampCore.SaveCurrentImageByType(ImageType.IndexMap);
             }
             if(saveAnisotropyCheck.Checked)
             {
-                spriteLampCore.SaveCurrentImageByType(ImageType.anisotropy);
+                spriteLampCore.SaveCurrentImageByType(ImageType.AnisotropyMap);
             }
             if(saveNormalOpacityCheck.Checked)
             {
-                spriteLampCore.SaveCurrentImageByType(ImageType.openess);
+                spriteLampCore.SaveCurrentImageByType(ImageType.NormalOpacityMap);
             }
             if(saveNormalDepthCheck.Checked)
             {
-                spriteLampCore.SaveCurrentImageByType(ImageType.normalDepth);
+                spriteLampCore.SaveCurrentImageByType(ImageType.NormalDepthMap);
             }
             // The button stays disabled, showing "Saved!", until savedTextTimer ticks once and
             // restores it. When saving every set this runs on each pass, restarting the timer.
@@ -453,37 +453,37 @@ namespace SpriteLampWinforms
 
         private void normalMapPreview_Click(object sender, EventArgs e)
         {
-            lastLoadClick = ImageType.normal;
+            lastLoadClick = ImageType.NormalMap;
             imageRightClickMenu.Show(Control.MousePosition);
         }
 
         private void normalPreview2_Click(object sender, EventArgs e)
         {
-            lastLoadClick = ImageType.normal;
+            lastLoadClick = ImageType.NormalMap;
             imageRightClickMenu.Show(Control.MousePosition);
         }
 
         private void silhouettePreview_Click(object sender, EventArgs e)
         {
-            lastLoadClick = ImageType.silhouette;
+            lastLoadClick = ImageType.SilhouetteMap;
             imageRightClickMenu.Show(Control.MousePosition);
         }
 
         private void depthMapPreview_Click(object sender, EventArgs e)
         {
-            lastLoadClick = ImageType.depth;
+            lastLoadClick = ImageType.DepthMap;
             imageRightClickMenu.Show(Control.MousePosition);
         }
 
         private void depthPreview2_Click(object sender, EventArgs e)
         {
-            lastLoadClick = ImageType.depth;
+            lastLoadClick = ImageType.DepthMap;
             imageRightClickMenu.Show(Control.MousePosition);
         }
 
         private void aoPreview_Click(object sender, EventArgs e)
         {
-            lastLoadClick = ImageType.ao;
+            lastLoadClick = ImageType.AOMap;
             imageRightClickMenu.Show(Control.MousePosition);
         }
 
@@ -501,14 +501,14 @@ namespace SpriteLampWinforms
 
         private void saveAnisotropyButton_Click(object sender, EventArgs e)
         {
-            lastSaveClick = ImageType.anisotropy;
-            saveFileDialogue.FileName = spriteLampCore.GetDefaultFilenameByType(ImageType.anisotropy);
+            lastSaveClick = ImageType.AnisotropyMap;
+            saveFileDialogue.FileName = spriteLampCore.GetDefaultFilenameByType(ImageType.AnisotropyMap);
             saveFileDialogue.ShowDialog();
         }
 
         private void anisotropyPreview_Click(object sender, EventArgs e)
         {
-            lastLoadClick = ImageType.anisotropy;
+            lastLoadClick = ImageType.AnisotropyMap;
             imageRightClickMenu.Show(Control.MousePosition);
         }
 
@@ -522,7 +522,7 @@ namespace SpriteLampWinforms
 
         private void flowPreview_Click(object sender, EventArgs e)
         {
-            lastLoadClick = ImageType.flow;
+            lastLoadClick = ImageType.FlowMap;
             imageRightClickMenu.Show(Control.MousePosition);
         }
 
@@ -530,8 +530,8 @@ namespace SpriteLampWinforms
         {
             // Gloss, specular and emissive maps skip the depth-loss prompt; loading any other type
             // can wipe depth edits. Depth editing is switched off afterwards in every case.
-            if (lastLoadClick != ImageType.gloss && lastLoadClick != ImageType.spec &&
-                lastLoadClick != ImageType.emissive && spriteLampCore.HasDepthBeenEdited() && !ShowMessageBoxYesNo("Loading a new image of this type with different dimensions can destroy depth editing you have undertaken. Do you wish to continue?", "Erase depth editing work"))
+            if (lastLoadClick != ImageType.SpecMap && lastLoadClick != ImageType.SpecMap &&
+                lastLoadClick != ImageType.EmissiveMap && spriteLampCore.HasDepthBeenEdited() && !ShowMessageBoxYesNo("Loading a new image of this type with different dimensions can destroy depth editing you have undertaken. Do you wish to continue?", "Erase depth editing work"))
             {
                 return;
             }
@@ -578,17 +578,17 @@ namespace SpriteLampWinforms
             switch (lightAnimationSelector.SelectedIndex)
             {
                 case 0:
-                    spriteLampCore.SetLightAnimation(AnimationType.linear);
+                    spriteLampCore.SetLightAnimation(AnimationType.FollowCursor);
                     break;
                 case 1:
-                    spriteLampCore.SetLightAnimation(AnimationType.circular);
+                    spriteLampCore.SetLightAnimation(AnimationType.VerticalOrbit);
                     break;
                 case 2:
-                    spriteLampCore.SetLightAnimation(AnimationType.vertical);
+                    spriteLampCore.SetLightAnimation(AnimationType.HorizontalOrbit);
                     break;
                 // Any index other than the three known ones falls back to linear animation.
                 default:
-                    spriteLampCore.SetLightAnimation(AnimationType.linear);
+                    spriteLampCore.SetLightAnimation(AnimationType.FollowCursor);
                     break;
             }
         }
@@ -602,20 +602,20 @@ namespace SpriteLampWinforms
 
         private void palettePreview_Click(object sender, EventArgs e)
         {
-            lastLoadClick = ImageType.palette;
+            lastLoadClick = ImageType.PaletteMap;
             imageRightClickMenu.Show(Control.MousePosition);
         }
 
         private void indexPreview_Click(object sender, EventArgs e)
         {
-            lastLoadClick = ImageType.indexMap;
+            lastLoadClick = ImageType.IndexMap;
             imageRightClickMenu.Show(Control.MousePosition);
         }
 
         private void indexSaveButton_Click(object sender, EventArgs e)
         {
-            lastSaveClick = ImageType.indexMap;
-            saveFileDialogue.FileName = spriteLampCore.GetDefaultFilenameByType(ImageType.indexMap);
+            lastSaveClick = ImageType.IndexMap;
+            saveFileDialogue.FileName = spriteLampCore.GetDefaultFilenameByType(ImageType.IndexMap);
             saveFileDialogue.ShowDialog();
         }
 
@@ -843,8 +843,8 @@ namespace SpriteLampWinforms
 
         private void savePaletteButton_Click(object sender, EventArgs e)
         {
-            lastSaveClick = ImageType.palette;
-            saveFileDialogue.FileName = spriteLampCore.GetDefaultFilenameByType(ImageType.palette);
+            lastSaveClick = ImageType.PaletteMap;
+            saveFileDialogue.FileName = spriteLampCore.GetDefaultFilenameByType(ImageType.PaletteMap);
             saveFileDialogue.ShowDialog();
         }
 
@@ -977,13 +977,13 @@ namespace SpriteLampWinforms
 
         private void diffusePreviewPaletteTab_Click(object sender, EventArgs e)
         {
-            lastLoadClick = ImageType.diffuse;
+            lastLoadClick = ImageType.DiffuseMap;
             imageRightClickMenu.Show(Control.MousePosition);
         }
 
         private void loadPaletteButton_Click(object sender, EventArgs e)
         {
-            lastLoadClick = ImageType.palette;
+            lastLoadClick = ImageType.PaletteMap;
             openDialogue.ShowDialog();
         }
 
@@ -991,16 +991,16 @@ namespace SpriteLampWinforms
         {
             // Setting SelectedIndex raises shaderSelector_SelectedIndexChanged, which selects the
             // shader by index; the call below selects the same shader again, so index 1 must stay
-            // paletteDiffuse.
+            // CelWithPalette.
             shaderSelector.SelectedIndex = 1;
-            spriteLampCore.SelectShader(ShaderEnum.paletteDiffuse);
+            spriteLampCore.SelectShader(ShaderEnum.CelWithPalette);
         }
 
         private void selectAnisotropicShaderButton_Click(object sender, EventArgs e)
         {
-            // Index 2 must stay anisotropic for the same reason.
+            // Index 2 must stay PhongWard for the same reason.
             shaderSelector.SelectedIndex = 2;
-            spriteLampCore.SelectShader(ShaderEnum.anisotropic);
+            spriteLampCore.SelectShader(ShaderEnum.PhongWard);
         }
 
         private void lightSettingsHelpButton_Click(object sender, EventArgs e)

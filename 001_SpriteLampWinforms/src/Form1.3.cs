@@ -60,61 +60,61 @@ namespace SpriteLampWinforms
         /// </summary>
         private void leftPreview2_Click(object sender, EventArgs e)
         {
-            lastLoadClick = ImageType.left;
+            lastLoadClick = ImageType.LeftLight;
             imageRightClickMenu.Show(Control.MousePosition);
         }
 
         private void rightPreview2_Click(object sender, EventArgs e)
         {
-            lastLoadClick = ImageType.right;
+            lastLoadClick = ImageType.RightLight;
             imageRightClickMenu.Show(Control.MousePosition);
         }
 
         private void topPreview2_Click(object sender, EventArgs e)
         {
-            lastLoadClick = ImageType.top;
+            lastLoadClick = ImageType.TopLight;
             imageRightClickMenu.Show(Control.MousePosition);
         }
 
         private void bottomPreview2_Click(object sender, EventArgs e)
         {
-            lastLoadClick = ImageType.bottom;
+            lastLoadClick = ImageType.BottomLight;
             imageRightClickMenu.Show(Control.MousePosition);
         }
 
         private void frontPreview2_Click(object sender, EventArgs e)
         {
-            lastLoadClick = ImageType.front;
+            lastLoadClick = ImageType.FrontLight;
             imageRightClickMenu.Show(Control.MousePosition);
         }
 
         private void aoPreview2_Click(object sender, EventArgs e)
         {
-            lastLoadClick = ImageType.ambientOcclusion;
+            lastLoadClick = ImageType.AOMap;
             imageRightClickMenu.Show(Control.MousePosition);
         }
 
         private void palettePreview2_Click(object sender, EventArgs e)
         {
-            lastLoadClick = ImageType.nativeLightingPalette;
+            lastLoadClick = ImageType.PaletteMap;
             imageRightClickMenu.Show(Control.MousePosition);
         }
 
         private void indexPreview2_Click(object sender, EventArgs e)
         {
-            lastLoadClick = ImageType.paletteIndexMap;
+            lastLoadClick = ImageType.IndexMap;
             imageRightClickMenu.Show(Control.MousePosition);
         }
 
         private void flowPreview2_Click(object sender, EventArgs e)
         {
-            lastLoadClick = ImageType.flow;
+            lastLoadClick = ImageType.FlowMap;
             imageRightClickMenu.Show(Control.MousePosition);
         }
 
         private void anisoPreview2_Click(object sender, EventArgs e)
         {
-            lastLoadClick = ImageType.anisoDir;
+            lastLoadClick = ImageType.AnisotropyMap;
             imageRightClickMenu.Show(Control.MousePosition);
         }
         #endregion
@@ -239,18 +239,18 @@ namespace SpriteLampWinforms
             {
                 if (removeEdgesCheck.Checked)
                 {
-                    spriteLampCore.SetDepthEditorMode(DepthEditMode.ERASE_EDGES);
+                    spriteLampCore.SetDepthEditorMode(DepthEditMode.RemoveEdges);
                 }
                 else
                 {
-                    spriteLampCore.SetDepthEditorMode(DepthEditMode.UPDATE_EDGES);
+                    spriteLampCore.SetDepthEditorMode(DepthEditMode.PaintEdges);
                 }
 
                 removeEdgesCheck.Enabled = true;
             }
             else
             {
-                spriteLampCore.SetDepthEditorMode(DepthEditMode.UPDATE_SELECTION);
+                spriteLampCore.SetDepthEditorMode(DepthEditMode.PaintSelection);
                 removeEdgesCheck.Enabled = false;
             }
         }
@@ -275,11 +275,11 @@ namespace SpriteLampWinforms
         {
             if(removeEdgesCheck.Checked)
             {
-                spriteLampCore.SetDepthEditorMode(DepthEditMode.ERASE_EDGES);
+                spriteLampCore.SetDepthEditorMode(DepthEditMode.RemoveEdges);
             }
             else
             {
-                spriteLampCore.SetDepthEditorMode(DepthEditMode.UPDATE_EDGES);
+                spriteLampCore.SetDepthEditorMode(DepthEditMode.PaintEdges);
             }
         }
 
@@ -309,7 +309,7 @@ namespace SpriteLampWinforms
 
         private void depthEditorDepthPreview_Click(object sender, EventArgs e)
         {
-            lastLoadClick = ImageType.depthEditorTargetDepth;
+            lastLoadClick = ImageType.DepthMap;
             imageRightClickMenu.Show(Control.MousePosition);
         }
         #endregion
@@ -648,7 +648,7 @@ namespace SpriteLampWinforms
 
         private void silhouettePreview2_Click(object sender, EventArgs e)
         {
-            lastLoadClick = ImageType.silhouette;
+            lastLoadClick = ImageType.SilhouetteMap;
             imageRightClickMenu.Show(Control.MousePosition);
         }
 

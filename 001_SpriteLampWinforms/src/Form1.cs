@@ -14,8 +14,8 @@ namespace SpriteLampWinforms
     public partial class Form1 : Form
     {
         SpriteLampCore spriteLampCore;
-        ImageType lastLoadClick = ImageType.None;
-        ImageType lastSaveClick = ImageType.None;
+        ImageType lastLoadClick = ImageType.Invalid;
+        ImageType lastSaveClick = ImageType.Invalid;
         bool isPreviewWindowLoaded = false;
         List<PictureBox>[] previewBoxes;
         LogWindow logWindow;
@@ -425,73 +425,73 @@ namespace SpriteLampWinforms
             // There is one list per ImageType value below Count, indexed by the enum's integer
             // value. Any ImageType that maps to Count or above would fall outside this array.
             // Types that no box is added to keep an empty list.
-            previewBoxes = new List<PictureBox>[(int)ImageType.Count];
+            previewBoxes = new List<PictureBox>[(int)ImageType.Map_Count];
             //make list for each type of image
-            for (int i = 0; i < (int)ImageType.Count; i++)
+            for (int i = 0; i < (int)ImageType.Map_Count; i++)
             {
                 previewBoxes[i] = new List<PictureBox>();
             }
 
             //Light preview
-            previewBoxes[(int)ImageType.Left].Add(leftLightPreview);
-            previewBoxes[(int)ImageType.Right].Add(rightLightPreview);
-            previewBoxes[(int)ImageType.Top].Add(topLightPreview);
-            previewBoxes[(int)ImageType.Bottom].Add(bottomLightPreview);
-            previewBoxes[(int)ImageType.Front].Add(frontLightPreview);
+            previewBoxes[(int)ImageType.LeftLight].Add(leftLightPreview);
+            previewBoxes[(int)ImageType.RightLight].Add(rightLightPreview);
+            previewBoxes[(int)ImageType.TopLight].Add(topLightPreview);
+            previewBoxes[(int)ImageType.BottomLight].Add(bottomLightPreview);
+            previewBoxes[(int)ImageType.FrontLight].Add(frontLightPreview);
 
             //Diffuse preview
-            previewBoxes[(int)ImageType.Diffuse].Add(diffusePreview);
+            previewBoxes[(int)ImageType.DiffuseMap].Add(diffusePreview);
             // The diffuse image is also shown on the palette tab, so its list holds two boxes.
-            previewBoxes[(int)ImageType.Diffuse].Add(diffusePreviewPaletteTab);
+            previewBoxes[(int)ImageType.DiffuseMap].Add(diffusePreviewPaletteTab);
             //Spec preview
-            previewBoxes[(int)ImageType.Specular].Add(specPreview);
+            previewBoxes[(int)ImageType.SpecMap].Add(specPreview);
             //Emissive preview
-            previewBoxes[(int)ImageType.Emissive].Add(emissivePreview);
+            previewBoxes[(int)ImageType.EmissiveMap].Add(emissivePreview);
 
             //Normal preview
-            previewBoxes[(int)ImageType.Normal].Add(normalMapPreview);
-            previewBoxes[(int)ImageType.Normal].Add(normalPreview2);
+            previewBoxes[(int)ImageType.NormalMap].Add(normalMapPreview);
+            previewBoxes[(int)ImageType.NormalMap].Add(normalPreview2);
 
             //Depth preview
-            previewBoxes[(int)ImageType.Displacement].Add(depthMapPreview);
-            previewBoxes[(int)ImageType.Displacement].Add(depthPreview2);
+            previewBoxes[(int)ImageType.DepthMap].Add(depthMapPreview);
+            previewBoxes[(int)ImageType.DepthMap].Add(depthPreview2);
             // The depth map appears in three places, including the depth editor. Each box must be
             // listed here, or it will not be refreshed.
-            previewBoxes[(int)ImageType.Displacement].Add(depthEditorDepthPreview);
+            previewBoxes[(int)ImageType.DepthMap].Add(depthEditorDepthPreview);
 
             //AO Preview
-            previewBoxes[(int)ImageType.AO].Add(aoPreview);
+            previewBoxes[(int)ImageType.AOMap].Add(aoPreview);
 
             //Silhouette Preview
-            previewBoxes[(int)ImageType.Silhouette].Add(silhouettePreview);
+            previewBoxes[(int)ImageType.SilhouetteMap].Add(silhouettePreview);
 
             //Flow preview
-            previewBoxes[(int)ImageType.Flow].Add(flowPreview);
+            previewBoxes[(int)ImageType.FlowMap].Add(flowPreview);
 
             //Anisotropy preview
-            previewBoxes[(int)ImageType.Anisotropy].Add(anisotropyPreview);
+            previewBoxes[(int)ImageType.AnisotropyMap].Add(anisotropyPreview);
 
             //Palette preview
-            previewBoxes[(int)ImageType.Palette].Add(palettePreview);
+            previewBoxes[(int)ImageType.PaletteMap].Add(palettePreview);
 
             //Index preview
-            previewBoxes[(int)ImageType.Index].Add(indexPreview);
+            previewBoxes[(int)ImageType.IndexMap].Add(indexPreview);
 
 
 
             // These are the second-tab copies of the previews, added after the primary boxes. The
             // order inside each list is therefore primary first, then copy.
-            previewBoxes[(int)ImageType.Left].Add(leftPreview2);
-            previewBoxes[(int)ImageType.Right].Add(rightPreview2);
-            previewBoxes[(int)ImageType.Top].Add(topPreview2);
-            previewBoxes[(int)ImageType.Bottom].Add(bottomPreview2);
-            previewBoxes[(int)ImageType.Front].Add(frontPreview2);
-            previewBoxes[(int)ImageType.AO].Add(aoPreview2);
-            previewBoxes[(int)ImageType.Palette].Add(palettePreview2);
-            previewBoxes[(int)ImageType.Index].Add(indexPreview2);
-            previewBoxes[(int)ImageType.Flow].Add(flowPreview2);
-            previewBoxes[(int)ImageType.Anisotropy].Add(anisoPreview2);
-            previewBoxes[(int)ImageType.Silhouette].Add(silhouettePreview2);
+            previewBoxes[(int)ImageType.LeftLight].Add(leftPreview2);
+            previewBoxes[(int)ImageType.RightLight].Add(rightPreview2);
+            previewBoxes[(int)ImageType.TopLight].Add(topPreview2);
+            previewBoxes[(int)ImageType.BottomLight].Add(bottomPreview2);
+            previewBoxes[(int)ImageType.FrontLight].Add(frontPreview2);
+            previewBoxes[(int)ImageType.AOMap].Add(aoPreview2);
+            previewBoxes[(int)ImageType.PaletteMap].Add(palettePreview2);
+            previewBoxes[(int)ImageType.IndexMap].Add(indexPreview2);
+            previewBoxes[(int)ImageType.FlowMap].Add(flowPreview2);
+            previewBoxes[(int)ImageType.AnisotropyMap].Add(anisoPreview2);
+            previewBoxes[(int)ImageType.SilhouetteMap].Add(silhouettePreview2);
 
         }
 
@@ -585,30 +585,30 @@ namespace SpriteLampWinforms
 
         private void saveNormalButton_Click(object sender, EventArgs e)
         {
-            // The dropdown index picks the normal map flavour: 0 is Normal, 1 is WorldSpace, 2 is
-            // Tangent. Any other index, including -1 when nothing is selected, falls back to
-            // Normal. The choice is saved in lastSaveClick before the dialog opens, because FileOk
+            // The dropdown index picks the normal map flavour: 0 is NormalMap, 1 is NormalOpacityMap, 2 is
+            // NormalDepthMap. Any other index, including -1 when nothing is selected, falls back to
+            // NormalMap. The choice is saved in lastSaveClick before the dialog opens, because FileOk
             // reads it afterwards.
             switch (normalMapSaveSelection.SelectedIndex)
             {
                 case 0:
-                    lastSaveClick = ImageType.Normal;
-                    saveFileDialogue.FileName = spriteLampCore.GetDefaultFilenameByType(ImageType.Normal);
+                    lastSaveClick = ImageType.NormalMap;
+                    saveFileDialogue.FileName = spriteLampCore.GetDefaultFilenameByType(ImageType.NormalMap);
                     saveFileDialogue.ShowDialog();
                     break;
                 case 1:
-                    lastSaveClick = ImageType.WorldSpace;
-                    saveFileDialogue.FileName = spriteLampCore.GetDefaultFilenameByType(ImageType.WorldSpace);
+                    lastSaveClick = ImageType.NormalOpacityMap;
+                    saveFileDialogue.FileName = spriteLampCore.GetDefaultFilenameByType(ImageType.NormalOpacityMap);
                     saveFileDialogue.ShowDialog();
                     break;
                 case 2:
-                    lastSaveClick = ImageType.Tangent;
-                    saveFileDialogue.FileName = spriteLampCore.GetDefaultFilenameByType(ImageType.Tangent);
+                    lastSaveClick = ImageType.NormalDepthMap;
+                    saveFileDialogue.FileName = spriteLampCore.GetDefaultFilenameByType(ImageType.NormalDepthMap);
                     saveFileDialogue.ShowDialog();
                     break;
                 default:
-                    lastSaveClick = ImageType.Normal;
-                    saveFileDialogue.FileName = spriteLampCore.GetDefaultFilenameByType(ImageType.Normal);
+                    lastSaveClick = ImageType.NormalMap;
+                    saveFileDialogue.FileName = spriteLampCore.GetDefaultFilenameByType(ImageType.NormalMap);
                     saveFileDialogue.ShowDialog();
                     break;
             }
@@ -620,7 +620,7 @@ namespace SpriteLampWinforms
         {
             // One shared save dialog handles three jobs, chosen by lastSaveClick: GIF recording,
             // screenshots and map saving.
-            if (lastSaveClick == ImageType.GIF)
+            if (lastSaveClick == ImageType.GifPreview)
             {
                 spriteLampCore.RecordGif(saveFileDialogue.FileName);
                 // After a GIF is recorded, the filter goes back to the general image list. This
@@ -628,7 +628,7 @@ namespace SpriteLampWinforms
                 saveFileDialogue.Filter = "Image Files|*.BMP;*.JPG;*.GIF;*.EXIF;*.PNG;*.TIFF;*.bmp;*.jpg;*.gif;*.exif;*.png;*.tiff";
             }
 
-            else if (lastSaveClick == ImageType.Screenshot)
+            else if (lastSaveClick == ImageType.LightRender)
             {
                 spriteLampCore.TakeScreenshot(saveFileDialogue.FileName);
             }
@@ -683,37 +683,37 @@ namespace SpriteLampWinforms
         {
             // The clicked slot is stored in lastLoadClick, and the context menu then acts on that
             // slot. The same pattern is used in each preview click handler below.
-            lastLoadClick = ImageType.Left;
+            lastLoadClick = ImageType.LeftLight;
             imageRightClickMenu.Show(MousePosition);
         }
 
         private void topLightPreview_Click(object sender, EventArgs e)
         {
-            lastLoadClick = ImageType.Top;
+            lastLoadClick = ImageType.TopLight;
             imageRightClickMenu.Show(MousePosition);
         }
 
         private void frontLightPreview_Click(object sender, EventArgs e)
         {
-            lastLoadClick = ImageType.Front;
+            lastLoadClick = ImageType.FrontLight;
             imageRightClickMenu.Show(MousePosition);
         }
 
         private void bottomLightPreview_Click(object sender, EventArgs e)
         {
-            lastLoadClick = ImageType.Bottom;
+            lastLoadClick = ImageType.BottomLight;
             imageRightClickMenu.Show(MousePosition);
         }
 
         private void rightLightPreview_Click(object sender, EventArgs e)
         {
-            lastLoadClick = ImageType.Right;
+            lastLoadClick = ImageType.RightLight;
             imageRightClickMenu.Show(MousePosition);
         }
 
         private void diffusePreview_Click(object sender, EventArgs e)
         {
-            lastLoadClick = ImageType.Diffuse;
+            lastLoadClick = ImageType.DiffuseMap;
             imageRightClickMenu.Show(MousePosition);
         }
     }

@@ -22,7 +22,7 @@ namespace SpriteLampWinforms {
         /// firing later on this same UI thread.
         /// </summary>
         public void LoadHTML(string filename, string anchorName = "") {
-			string path = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+			string path = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
             string fullpath = Path.Combine(path, filename);
             helpBrowser.Url = new Uri(Path.Combine(path, filename));
 

@@ -25,7 +25,7 @@ namespace SpriteLampWinforms {
             } else { // some args so do CLI
                 // A Windows Forms executable has no console of its own, so it attaches to the
                 // parent's console for Console.WriteLine to reach the terminal.
-                AttachConsole(ATTACH_PARENT_PROCESS);
+                if (Environment.OSVersion.Platform == PlatformID.Win32NT) AttachConsole(ATTACH_PARENT_PROCESS);
 
                 bool cli_is_allowed = false;
 
@@ -163,10 +163,10 @@ namespace SpriteLampWinforms {
                                 // source path.
                                 filename = cliArgs.GetStringArg("-nSave");
                             } catch {
-                                filename = images.GetFilenameOfType(ImageType.TangentNormal, sfx);
+                                filename = images.GetFilenameOfType(ImageType.NormalMap, sfx);
                             }
 
-                            processor.GetBitmapOfType(ImageType.TangentNormal).Save(filename);
+                            processor.GetBitmapOfType(ImageType.NormalMap).Save(filename);
                         }
 
                         if (cliArgs.HasArgument("-noSave")) {
@@ -175,10 +175,10 @@ namespace SpriteLampWinforms {
                             try {
                                 filename = cliArgs.GetStringArg("-noSave");
                             } catch {
-                                filename = images.GetFilenameOfType(ImageType.DummyModelNormal, sfx);
+                                filename = images.GetFilenameOfType(ImageType.NormalOpacityMap, sfx);
                             }
 
-                            processor.GetBitmapOfType(ImageType.DummyModelNormal).Save(filename);
+                            processor.GetBitmapOfType(ImageType.NormalOpacityMap).Save(filename);
                         }
 
                         if (shouldDoDepth) {
@@ -212,10 +212,10 @@ namespace SpriteLampWinforms {
                                 try {
                                     filename = cliArgs.GetStringArg("-dSave");
                                 } catch {
-                                    filename = images.GetFilenameOfType(ImageType.GeneratedDepth, sfx);
+                                    filename = images.GetFilenameOfType(ImageType.DepthMap, sfx);
                                 }
 
-                                processor.GetBitmapOfType(ImageType.GeneratedDepth).Save(filename);
+                                processor.GetBitmapOfType(ImageType.DepthMap).Save(filename);
                             }
 
                             if (cliArgs.HasArgument("-ndSave")) {
@@ -224,10 +224,10 @@ namespace SpriteLampWinforms {
                                 try {
                                     filename = cliArgs.GetStringArg("-ndSave");
                                 } catch {
-                                    filename = images.GetFilenameOfType(ImageType.DummyModelDepth, sfx);
+                                    filename = images.GetFilenameOfType(ImageType.NormalDepthMap, sfx);
                                 }
 
-                                processor.GetBitmapOfType(ImageType.DummyModelDepth).Save(filename);
+                                processor.GetBitmapOfType(ImageType.NormalDepthMap).Save(filename);
                             }
 
                             if (shouldDoAO) {
@@ -274,10 +274,10 @@ namespace SpriteLampWinforms {
                                     try {
                                         filename = cliArgs.GetStringArg("-aoSave");
                                     } catch {
-                                        filename = images.GetFilenameOfType(ImageType.GeneratedAO, sfx);
+                                        filename = images.GetFilenameOfType(ImageType.AOMap, sfx);
                                     }
 
-                                    processor.GetBitmapOfType(ImageType.GeneratedAO).Save(filename);
+                                    processor.GetBitmapOfType(ImageType.AOMap).Save(filename);
                                 }
                             }
                         }
@@ -320,10 +320,10 @@ namespace SpriteLampWinforms {
                         try {
                             filename = cliArgs.GetStringArg("-aSave");
                         } catch {
-                            filename = images.GetFilenameOfType(ImageType.Anisotropy, sfx);
+                            filename = images.GetFilenameOfType(ImageType.AnisotropyMap, sfx);
                         }
 
-                        processor.GetBitmapOfType(ImageType.Anisotropy).Save(filename);
+                        processor.GetBitmapOfType(ImageType.AnisotropyMap).Save(filename);
                     }
                 }
 
@@ -349,10 +349,10 @@ namespace SpriteLampWinforms {
                         try {
                             filename = cliArgs.GetStringArg("-pSave");
                         } catch {
-                            filename = images.GetFilenameOfType(ImageType.PaletteSource, sfx);
+                            filename = images.GetFilenameOfType(ImageType.PaletteMap, sfx);
                         }
 
-                        processor.GetBitmapOfType(ImageType.PaletteSource).Save(filename);
+                        processor.GetBitmapOfType(ImageType.PaletteMap).Save(filename);
                     }
                 }
 
@@ -367,10 +367,10 @@ namespace SpriteLampWinforms {
                         try {
                             filename = cliArgs.GetStringArg("-iSave");
                         } catch {
-                            filename = images.GetFilenameOfType(ImageType.Indexed, sfx);
+                            filename = images.GetFilenameOfType(ImageType.IndexMap, sfx);
                         }
 
-                        processor.GetBitmapOfType(ImageType.Indexed).Save(filename);
+                        processor.GetBitmapOfType(ImageType.IndexMap).Save(filename);
                     }
                 }
             }

@@ -790,7 +790,7 @@ namespace SpriteLampBackend
                     newMap.SetPixel(x, y, outCol);
                 }
             }
-            textures[(int)ImageType.NormalOpacityMap] = new Texture(newMap);
+            textures[(int)ImageType.NormalDepthMap] = new Texture(newMap);
             InitialiseDepthEditor();
         }
 

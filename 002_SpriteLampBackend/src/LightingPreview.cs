@@ -155,14 +155,14 @@ namespace SpriteLampBackend
 			Shader simpleShader = new Shader();
 			simpleShader.LoadShader("Shaders" + Path.DirectorySeparatorChar + "SimpleColour.fsd", ShaderType.FragmentShader, imageProcessor.log);
 
-			this.shaders[(int)ShaderEnum.Phong] = new ShaderProgram(vertexShader, phongPixelShader);
+			this.shaders[(int)ShaderEnum.StandardPhong] = new ShaderProgram(vertexShader, phongPixelShader);
 			this.shaders[(int)ShaderEnum.PhongWard] = new ShaderProgram(vertexShader, phongWardPixelShader);
-			this.shaders[(int)ShaderEnum.CelPalette] = new ShaderProgram(vertexShader, celPalettePixelShader);
-			this.shaders[(int)ShaderEnum.DepthEdit] = new ShaderProgram(vertexShader, depthEditShader);
-			this.shaders[(int)ShaderEnum.SpinePhong] = new ShaderProgram(vertexShader, spinePhongPixelShader);
+			this.shaders[(int)ShaderEnum.CelWithPalette] = new ShaderProgram(vertexShader, celPalettePixelShader);
+			this.shaders[(int)ShaderEnum.DepthEditing] = new ShaderProgram(vertexShader, depthEditShader);
+			this.shaders[(int)ShaderEnum.PhongSpine] = new ShaderProgram(vertexShader, spinePhongPixelShader);
 			this.simpleShader = new ShaderProgram(vertexShader, simpleShader);
 
-			this.selectedShaderProgram = shaders[(int)ShaderEnum.Phong];
+			this.selectedShaderProgram = shaders[(int)ShaderEnum.StandardPhong];
 		}
 
 		/// <summary>
@@ -226,7 +226,7 @@ namespace SpriteLampBackend
 			}
 			else
 			{
-				GL.UseProgram(shaders[(int)ShaderEnum.SpinePhong].programID);
+				GL.UseProgram(shaders[(int)ShaderEnum.PhongSpine].programID);
 			}
 
 			//Bind the normal map
@@ -558,11 +558,11 @@ namespace SpriteLampBackend
 				{
 					// During GIF capture the light marker is left out, so it does not appear in
 					// the frames.
-					currentSpineData.Render(shaders[(int)ShaderEnum.SpinePhong], true);
+					currentSpineData.Render(shaders[(int)ShaderEnum.PhongSpine], true);
 				}
 				else
 				{
-					currentSpineData.Render(shaders[(int)ShaderEnum.SpinePhong], false);
+					currentSpineData.Render(shaders[(int)ShaderEnum.PhongSpine], false);
 					DrawLight();
 				}
 			}
@@ -653,7 +653,7 @@ namespace SpriteLampBackend
 					lightPosition.Y = lightZPos;
 					lightPosition.Z = (float)Math.Cos(timeSinceAnimationStarted * (Math.PI / 180.0f)) * 1.5f;
 				}
-				else if(selectedAnimation == AnimationType.Circle || (forceAnimation && selectedAnimation == AnimationType.FollowCursor))
+				else if(selectedAnimation == AnimationType.VerticalOrbit || (forceAnimation && selectedAnimation == AnimationType.FollowCursor))
 				{
 					timeSinceAnimationStarted += delta;
 					lightPosition.X = (float)Math.Sin(timeSinceAnimationStarted * (Math.PI / 180.0f)) * 1.5f;
