@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Reflection;
@@ -17,15 +18,24 @@ namespace SpriteLampTests
 	sealed class Editor : IDisposable
 	{
 		public readonly Form1 Form;
+		/// <summary>
+		/// The titles of the message boxes the core asked for, in place of the boxes.
+		/// </summary>
+		public readonly List<string> Messages = new List<string>();
 
-		public Editor(bool firstStart = false)
+		public Editor(bool firstStart = false, bool keepLightingSettings = false)
 		{
 			Environment.CurrentDirectory = Path.GetDirectoryName(typeof(Editor).Assembly.Location);
-			File.Delete("LightingSettings");
+			if (!keepLightingSettings)
+			{
+				File.Delete("LightingSettings");
+			}
 			Settings.GetProperty("ShowHelpAtStartup").SetValue(SettingsDefault, firstStart);
 			Form = new Form1();
 			Form.Show();
 			Application.DoEvents();
+			Core.showMessageBox = (message, title) => Messages.Add(title);
+			Core.FinaliseDelegates();
 		}
 
 		static Type Settings => typeof(Form1).Assembly.GetType("SpriteLampWinforms.Properties.Settings");
@@ -57,6 +67,34 @@ namespace SpriteLampTests
 
 		public SpriteLampCore Core => Get<SpriteLampCore>("spriteLampCore");
 
+		public LightingPreview Lighting => (LightingPreview)typeof(SpriteLampCore).GetField("lightingPreview", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Core);
+
+		public T Control<T>(string field) where T : System.Windows.Forms.Control => Get<T>(field);
+
+		/// <summary>
+		/// The picture that a preview box shows.
+		/// </summary>
+		public Bitmap Preview(string box) => (Bitmap)Get<PictureBox>(box).Image;
+
+		/// <summary>
+		/// Loads a set as "Load set" does once its file is picked.
+		/// </summary>
+		public void LoadSet(string file)
+		{
+			Set("lastLoadClick", ImageType.ImageSet);
+			Open(file);
+		}
+
+		/// <summary>
+		/// Confirms the save dialog for what the last click chose, under the given name.
+		/// </summary>
+		public void SaveAs(string file)
+		{
+			SaveFileDialog dialogue = Get<SaveFileDialog>("saveFileDialogue");
+			dialogue.FileName = file;
+			Call("saveFileDialogue_FileOk", dialogue, new System.ComponentModel.CancelEventArgs());
+		}
+
 		/// <summary>
 		/// Picks a file in the open dialog that the last click opened, and confirms.
 		/// </summary>
@@ -75,6 +113,42 @@ namespace SpriteLampTests
 			Get<OpenTK.GLControl>("glWindow").MakeCurrent();
 			Core.RenderScene();
 			return Form.GrabScreenshot();
+		}
+
+		public void Mouse(string handler, MouseButtons button, int x, int y, int delta = 0)
+		{
+			Call(handler, Form, new MouseEventArgs(button, 1, x, y, delta));
+		}
+
+		/// <summary>
+		/// Loads the dome set and generates its normal, depth and AO maps.
+		/// </summary>
+		public void LoadLitDome(string folder, int size = 64)
+		{
+			LoadSet(Images.Dome(folder, size));
+			Click("generateNormalButton_Click");
+			Click("generateDepth_Click");
+			Click("generateAO_Click");
+		}
+
+		/// <summary>
+		/// How many pixels of two frames differ clearly.
+		/// </summary>
+		public static int Difference(Bitmap first, Bitmap second)
+		{
+			int count = 0;
+			for (int x = 0; x < first.Width; x += 2)
+			{
+				for (int y = 0; y < first.Height; y += 2)
+				{
+					Color a = first.GetPixel(x, y), b = second.GetPixel(x, y);
+					if (Math.Abs(a.R - b.R) + Math.Abs(a.G - b.G) + Math.Abs(a.B - b.B) > 12)
+					{
+						count++;
+					}
+				}
+			}
+			return count;
 		}
 
 		public void Dispose()

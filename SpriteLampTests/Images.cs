@@ -44,13 +44,15 @@ namespace SpriteLampTests
 
 		/// <summary>
 		/// A dome lit from the left, the top and the front, with a diffuse map whose corners are
-		/// transparent; returns the path of the _Front file.
+		/// transparent and a specular map whose gloss grows to the right; returns the path of the
+		/// _Front file.
 		/// </summary>
 		public static string Dome(string folder, int size = 16)
 		{
 			float half = (size - 1) / 2f;
 			Save(folder, "Hero_Left.png", Make(size, size, (x, y) => Grey(0.5f - (x - half) / size)));
 			Save(folder, "Hero_Top.png", Make(size, size, (x, y) => Grey(0.5f - (y - half) / size)));
+			Save(folder, "Hero_Specular.png", Make(size, size, (x, y) => Color.FromArgb(x * 255 / size, 160, 160, 160)));
 			Save(folder, "Hero_Diffuse.png", Make(size, size, (x, y) =>
 				(x == 0 || x == size - 1) && (y == 0 || y == size - 1) ? Color.FromArgb(0, 0, 0, 0) : Color.FromArgb(255, 200, 120, 40)));
 			return Save(folder, "Hero_Front.png", Make(size, size, (x, y) => Grey(0.8f)));
