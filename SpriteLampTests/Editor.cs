@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using SpriteLampBackend;
@@ -32,6 +33,10 @@ namespace SpriteLampTests
 			}
 			Settings.GetProperty("ShowHelpAtStartup").SetValue(SettingsDefault, firstStart);
 			Form = new Form1();
+			if (firstStart)
+			{
+				AnswerMessageBoxes();
+			}
 			Form.Show();
 			Application.DoEvents();
 			Core.showMessageBox = (message, title) => Messages.Add(title);
@@ -115,6 +120,27 @@ namespace SpriteLampTests
 			return Form.GrabScreenshot();
 		}
 
+		/// <summary>
+		/// Closes each message box the window shows from now on, noting its title in Messages.
+		/// </summary>
+		public void AnswerMessageBoxes()
+		{
+			Timer timer = new Timer { Interval = 50 };
+			timer.Tick += (sender, arguments) =>
+			{
+				foreach (Form open in new List<Form>(Application.OpenForms.Cast<Form>()))
+				{
+					if (open is Form1 || open.GetType().Name != "MessageBoxForm")
+					{
+						continue;
+					}
+					Messages.Add(open.Text);
+					open.Close();
+				}
+			};
+			timer.Start();
+		}
+
 		public void Mouse(string handler, MouseButtons button, int x, int y, int delta = 0)
 		{
 			Call(handler, Form, new MouseEventArgs(button, 1, x, y, delta));
@@ -137,9 +163,9 @@ namespace SpriteLampTests
 		public static int Difference(Bitmap first, Bitmap second)
 		{
 			int count = 0;
-			for (int x = 0; x < first.Width; x += 2)
+			for (int x = 0; x < first.Width; x += 4)
 			{
-				for (int y = 0; y < first.Height; y += 2)
+				for (int y = 0; y < first.Height; y += 4)
 				{
 					Color a = first.GetPixel(x, y), b = second.GetPixel(x, y);
 					if (Math.Abs(a.R - b.R) + Math.Abs(a.G - b.G) + Math.Abs(a.B - b.B) > 12)

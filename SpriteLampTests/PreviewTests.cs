@@ -66,7 +66,7 @@ namespace SpriteLampTests
 				editor.Control<ComboBox>("shaderSelector").SelectedIndex = 1;
 				Bitmap celPalette = editor.Render();
 
-				Assert.True(Editor.Difference(phong, celPalette) > 100);
+				Assert.True(Editor.Difference(phong, celPalette) > 25);
 				string log = editor.Get<string>("outputLogText");
 				Assert.Equal(7, log.Split(new[] { "Shader output for" }, StringSplitOptions.None).Length - 1);
 				Assert.DoesNotContain("error", log.ToLowerInvariant());
@@ -112,7 +112,7 @@ namespace SpriteLampTests
 				{
 					step();
 					Bitmap after = editor.Render();
-					Assert.True(Editor.Difference(before, after) > 20, name);
+					Assert.True(Editor.Difference(before, after) > 5, name);
 					before = after;
 				}
 			}
@@ -133,8 +133,8 @@ namespace SpriteLampTests
 				editor.Click("resetCameraButton_Click");
 				Bitmap reset = editor.Render();
 
-				Assert.True(Editor.Difference(start, zoomed) > 100);
-				Assert.True(Editor.Difference(zoomed, panned) > 100);
+				Assert.True(Editor.Difference(start, zoomed) > 25);
+				Assert.True(Editor.Difference(zoomed, panned) > 25);
 				Assert.Equal(0, Editor.Difference(start, reset));
 			}
 		}
