@@ -126,6 +126,7 @@ namespace SpriteLampTests
 		public void AnswerMessageBoxes()
 		{
 			Timer timer = new Timer { Interval = 50 };
+			Form.Disposed += (sender, arguments) => timer.Dispose();
 			timer.Tick += (sender, arguments) =>
 			{
 				foreach (Form open in new List<Form>(Application.OpenForms.Cast<Form>()))
