@@ -58,6 +58,11 @@ namespace SpriteLampTests
 				editor.Click("clearMapToolStripMenuItem_Click");
 				Assert.Equal(Color.Black.ToArgb(), editor.Preview("leftLightPreview").GetPixel(3, 3).ToArgb());
 				Assert.False(editor.Get<ToolStripMenuItem>("previewMapToolStripMenuItem").Enabled);
+
+				editor.Click("previewMapToolStripMenuItem_Click");
+				Form inspection = Application.OpenForms.Cast<Form>().Single(form => form.Text == "Map preview");
+				Assert.Same(editor.Core.GetCurrentBitmapByType(ImageType.LeftLight), ((PictureBox)inspection.Controls[0]).Image);
+				inspection.Close();
 			}
 		}
 	
