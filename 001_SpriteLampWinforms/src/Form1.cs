@@ -585,10 +585,10 @@ namespace SpriteLampWinforms
 
         private void saveNormalButton_Click(object sender, EventArgs e)
         {
-            // The dropdown index picks the normal map flavour: 0 is NormalMap, 1 is NormalOpacityMap, 2 is
-            // NormalDepthMap. Any other index, including -1 when nothing is selected, falls back to
-            // NormalMap. The choice is saved in lastSaveClick before the dialog opens, because FileOk
-            // reads it afterwards.
+            // The dropdown index picks the normal map flavour: 0 is NormalMap, 1 is
+            // NormalOpacityMap, 2 is NormalDepthMap. Any other index, including -1 when nothing is
+            // selected, falls back to NormalMap. The choice is saved in lastSaveClick before the
+            // dialog opens, because FileOk reads it afterwards.
             switch (normalMapSaveSelection.SelectedIndex)
             {
                 case 0:
