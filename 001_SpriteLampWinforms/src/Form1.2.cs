@@ -369,7 +369,7 @@ namespace SpriteLampWinforms
             // The UI controls are set from the stored values by inverting each control's scale:
             // attenuation steps are 0.003 each and depth is tenths with a negated sign. Example:
             // lightZPos -1.5 gives slider 15. Assigning a value outside a control's range throws.
-            attentuationAdjuster.Value = (int)(newSettings.attentuationStrength / 0.003f);
+            attentuationAdjuster.Value = (int)Math.Round(newSettings.attentuationStrength / 0.003f);
             lightWrap.Value = (int)newSettings.wrapAroundLighting;
             lightDepthAdjuster.Value = (int)(newSettings.lightZPos * -10.0f);
 
@@ -686,7 +686,7 @@ namespace SpriteLampWinforms
             if((float)rotateAmount.Value != 0.0f)
             {
                 result = result + " -nRotAmount " + (float)rotateAmount.Value;
-                result = result + " -nRotDirect " + (float)rotateDirection.Value;
+                result = result + " -nRotAngle " + (float)rotateDirection.Value;
             }
             if((float)normalZMultiplier.Value != 1.0f)
             {
@@ -726,7 +726,7 @@ namespace SpriteLampWinforms
             // Written with the same tenths scale that lowFrequencySlider_Scroll uses. The number
             // is formatted with the current culture, so some locales write a decimal comma.
             result = result + " -dLowFreq " + ((float)lowFrequencySlider.Value * 0.1f);
-            if((float)refineDepthStepsSelector.Value != 100.0f)
+            if((float)refineDepthStepsSelector.Value != 50.0f)
             {
                 result = result + " -dRefSteps " + (float)refineDepthStepsSelector.Value;
             }

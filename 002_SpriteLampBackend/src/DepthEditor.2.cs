@@ -457,18 +457,20 @@ namespace SpriteLampBackend
 			}
 
 			currentCommand = expandCommand;
+			commandStack.RemoveRange(lastCommand + 1, commandStack.Count - lastCommand - 1);
 			commandStack.Add(currentCommand);
 			lastCommand = commandStack.Count - 1;
 			currentCommand.ApplyCommand(this);
 		}
 
 		/// <summary>
-		/// These one-shot commands append without truncating redo history past lastCommand.
+		/// These one-shot commands, like a stroke, discard the undone commands past lastCommand first.
 		/// </summary>
 		public void ShiftSelection(float amount)
 		{
 			DepthEditorShift shiftCommand = new DepthEditorShift(width, height, amount);
 			currentCommand = shiftCommand;
+			commandStack.RemoveRange(lastCommand + 1, commandStack.Count - lastCommand - 1);
 			commandStack.Add(currentCommand);
 			lastCommand = commandStack.Count - 1;
 			currentCommand.ApplyCommand(this);
@@ -479,6 +481,7 @@ namespace SpriteLampBackend
 			DepthEditorClearSelection clearCommand = new DepthEditorClearSelection(width, height, selectionArray);
 
 			currentCommand = clearCommand;
+			commandStack.RemoveRange(lastCommand + 1, commandStack.Count - lastCommand - 1);
 			commandStack.Add(currentCommand);
 			lastCommand = commandStack.Count - 1;
 			currentCommand.ApplyCommand(this);
@@ -520,6 +523,7 @@ namespace SpriteLampBackend
 			edge_command.Finalise();
 
 			currentCommand = edge_command;
+			commandStack.RemoveRange(lastCommand + 1, commandStack.Count - lastCommand - 1);
 			commandStack.Add(currentCommand);
 			lastCommand = commandStack.Count - 1;
 		}
@@ -555,6 +559,7 @@ namespace SpriteLampBackend
 			edge_command.Finalise();
 
 			currentCommand = edge_command;
+			commandStack.RemoveRange(lastCommand + 1, commandStack.Count - lastCommand - 1);
 			commandStack.Add(currentCommand);
 			lastCommand = commandStack.Count - 1;
 		}
@@ -590,6 +595,7 @@ namespace SpriteLampBackend
 			edge_command.Finalise();
 
 			currentCommand = edge_command;
+			commandStack.RemoveRange(lastCommand + 1, commandStack.Count - lastCommand - 1);
 			commandStack.Add(currentCommand);
 			lastCommand = commandStack.Count - 1;
 		}
@@ -625,6 +631,7 @@ namespace SpriteLampBackend
 			edge_command.Finalise();
 
 			currentCommand = edge_command;
+			commandStack.RemoveRange(lastCommand + 1, commandStack.Count - lastCommand - 1);
 			commandStack.Add(currentCommand);
 			lastCommand = commandStack.Count - 1;
 		}
@@ -651,6 +658,7 @@ namespace SpriteLampBackend
 			edge_command.Finalise();
 
 			currentCommand = edge_command;
+			commandStack.RemoveRange(lastCommand + 1, commandStack.Count - lastCommand - 1);
 			commandStack.Add(currentCommand);
 			lastCommand = commandStack.Count - 1;
 		}
@@ -690,6 +698,7 @@ namespace SpriteLampBackend
 			edge_command.Finalise();
 
 			currentCommand = edge_command;
+			commandStack.RemoveRange(lastCommand + 1, commandStack.Count - lastCommand - 1);
 			commandStack.Add(currentCommand);
 			lastCommand = commandStack.Count - 1;
 		}

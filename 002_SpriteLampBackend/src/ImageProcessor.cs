@@ -983,9 +983,8 @@ namespace SpriteLampBackend
                 endArray = tempArray;
                 if (i % 50 == 0) { log.AppendText("Finished refine step " + i + " of " + refineSteps + "." + Environment.NewLine); }
             }
-            // After the final swap, endArray holds the previous step rather than the newest one.
-            // With refineSteps = 0 it is the fresh zero-filled array.
-            depthArrays[mipLevel] = endArray;
+            // After the final swap, startArray holds the newest step.
+            depthArrays[mipLevel] = startArray;
             log.AppendText("Depth refinement completed." + Environment.NewLine);
         }
 

@@ -216,18 +216,10 @@ namespace SpriteLampBackend
 			GL.MatrixMode(MatrixMode.Modelview);
 			GL.LoadIdentity();
 
-			//Activate our shader
-			if(currentSpineData == null)
-			{
-				// Spine data always uses the SpinePhong program, but the texture and uniform calls
-				// below still look up locations in selectedShaderProgram, so they only reach the
-				// active program when the two are the same.
-				GL.UseProgram(selectedShaderProgram.programID);
-			}
-			else
-			{
-				GL.UseProgram(shaders[(int)ShaderEnum.PhongSpine].programID);
-			}
+			//Activate our shader. Spine data always uses the PhongSpine program, so while a skeleton
+			// is shown this local stands for it and the locations below are looked up in it.
+			ShaderProgram selectedShaderProgram = currentSpineData == null ? this.selectedShaderProgram : shaders[(int)ShaderEnum.PhongSpine];
+			GL.UseProgram(selectedShaderProgram.programID);
 
 			//Bind the normal map
 			imageProcessor.BindTextureOfType(ImageType.NormalMap, TextureUnit.Texture0, "normalMap", selectedShaderProgram.programID);
@@ -330,9 +322,9 @@ namespace SpriteLampBackend
 			GL.Uniform1(GL.GetUniformLocation(selectedShaderProgram.programID, "amplifyDepth"), depthAmplification * 0.03f);
 			GL.Uniform1(GL.GetUniformLocation(selectedShaderProgram.programID, "attenuationMultiplier"), attenuationStrength);
 
-			// shaders[0] is taken to be the Phong slot, so only that program receives
-			// glossFromSpecAlpha.
-			if(selectedShaderProgram == shaders[0])
+			// shaders[0] is taken to be the Phong slot, so glossFromSpecAlpha is set only while
+			// that program is selected.
+			if(this.selectedShaderProgram == shaders[0])
 			{
 				if(glossFromSpecAlpha)
 				{
