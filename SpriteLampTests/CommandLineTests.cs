@@ -39,6 +39,62 @@ namespace SpriteLampTests
 			Assert.True(File.Exists(Path.Combine(folder, "Hero_Depth.png")));
 		}
 
+		/// <summary>
+		/// An option as Program.cs reads it: its own default where the option is left out.
+		/// </summary>
+		static T Option<T>(Func<T> read, T fallback)
+		{
+			try
+			{
+				return read();
+			}
+			catch
+			{
+				return fallback;
+			}
+		}
+
+		[Fact]
+		public void CopiedOptionsGiveTheEditorsNormalAndDepthMaps()
+		{
+			string front = Images.Dome(Images.NewFolder());
+			using (Editor editor = new Editor())
+			{
+				editor.LoadSet(front);
+				editor.Control<NumericUpDown>("rotateAmount").Value = 30;
+				editor.Control<NumericUpDown>("rotateDirection").Value = 90;
+				editor.Click("generateNormalButton_Click");
+				editor.Click("generateDepth_Click");
+				editor.Click("copyNormalSettingsButton_Click");
+				string copied = Clipboard.GetText();
+				editor.Click("copyDepthSettingsButton_Click");
+				CLParameters options = new CLParameters((copied + Clipboard.GetText()).Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries));
+
+				ImageSet images = new ImageSet(front, new SuffixSet());
+				ImageProcessor processor = new ImageProcessor(null);
+				for (int i = 0; i < 11; i++)
+				{
+					processor.LoadImage((ImageType)i, images.GetFilenameOfType((ImageType)i, new SuffixSet()), false);
+				}
+				processor.GenerateNormals(Option(() => options.GetFloatArg("-nBend", 0.1f, 5.0f), 1.0f), Option(() => options.GetFloatArg("-nRotAngle", 0.0f, 360.0f), 0.0f),
+					Option(() => options.GetFloatArg("-nRotAmount", 0.0f, 90.0f), 0.0f), options.HasArgument("-nFlatFix"), options.HasArgument("-nFlipY"));
+				processor.GenerateDepthMapFromNormals(Option(() => options.GetIntArg("-dRefSteps", 1, 10000), 50), false,
+					Option(() => options.GetFloatArg("-dLowFreq", 0.0f, 2.0f), 0.5f));
+
+				foreach (ImageType map in new[] { ImageType.NormalMap, ImageType.DepthMap })
+				{
+					Bitmap expected = editor.Core.GetCurrentBitmapByType(map), actual = processor.GetBitmapOfType(map);
+					for (int x = 0; x < expected.Width; x++)
+					{
+						for (int y = 0; y < expected.Height; y++)
+						{
+							Assert.Equal(expected.GetPixel(x, y), actual.GetPixel(x, y));
+						}
+					}
+				}
+			}
+		}
+
 		[Fact]
 		public void ValuesOutOfRangeUnreadableOrMissingAreRefused()
 		{

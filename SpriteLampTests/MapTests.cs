@@ -122,6 +122,7 @@ namespace SpriteLampTests
 				Assert.Equal(new[] { "No depth map", "No normal map" }, editor.Messages);
 
 				editor.Click("generateNormalButton_Click");
+				editor.Control<NumericUpDown>("refineDepthStepsSelector").Value = 1;
 				editor.Click("generateDepth_Click");
 				Bitmap depth = editor.Preview("depthMapPreview");
 				Assert.True(depth.GetPixel(8, 8).R > depth.GetPixel(1, 8).R + 50, "the dome's middle is nearest");

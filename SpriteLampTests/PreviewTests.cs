@@ -195,6 +195,8 @@ namespace SpriteLampTests
 				editor.Click("lightWrap_Scroll");
 				editor.Control<TrackBar>("lightDepthAdjuster").Value = -15;
 				editor.Click("lightDepthAdjuster_Scroll");
+				editor.Control<TrackBar>("attentuationAdjuster").Value = 24;
+				editor.Click("attentuationAdjuster_Scroll");
 				editor.Click("saveDefaultLighting_Click");
 			}
 			using (Editor editor = new Editor(keepLightingSettings: true))
@@ -202,10 +204,13 @@ namespace SpriteLampTests
 				Assert.Equal(Color.FromArgb(10, 20, 30).ToArgb(), editor.Control<Panel>("directLightColourSwatch").BackColor.ToArgb());
 				Assert.Equal(7, editor.Control<TrackBar>("lightWrap").Value);
 				Assert.Equal(-15, editor.Control<TrackBar>("lightDepthAdjuster").Value);
+				Assert.Equal(24, editor.Control<TrackBar>("attentuationAdjuster").Value);
 
 				editor.Core.SetDirectLightColour(Color.White);
 				editor.Control<TrackBar>("lightWrap").Value = 1;
+				editor.Control<TrackBar>("attentuationAdjuster").Value = 2;
 				editor.Click("resetLightsButton_Click");
+				Assert.Equal(24, editor.Control<TrackBar>("attentuationAdjuster").Value);
 				Assert.Equal(Color.FromArgb(10, 20, 30), editor.Lighting.directLightColour);
 				Assert.Equal(7, editor.Lighting.lightWrap);
 				Assert.Equal(1.5f, editor.Lighting.lightZPos, 3);

@@ -140,10 +140,15 @@ namespace SpriteLampTests
 
 				editor.Core.UndoDepthCommand();
 				Assert.Equal(depthBefore, editor.Lighting.imageProcessor.depthArrays[0][7, 8], 4);
+				editor.Core.ShiftSelectionForward(0.5f);
 				editor.Core.UndoDepthCommand();
+				editor.Core.UndoDepthCommand();
+				Assert.Equal(depthBefore, editor.Lighting.imageProcessor.depthArrays[0][7, 8], 4);
 				Assert.Equal(painted, depthEditor.selectionArray);
 				editor.Core.RedoDepthCommand();
 				Assert.Equal(0.75f, depthEditor.selectionArray[2, 8]);
+				editor.Core.RedoDepthCommand();
+				Assert.Equal(depthBefore + 0.5f, editor.Lighting.imageProcessor.depthArrays[0][7, 8], 4);
 				Assert.True(editor.Core.HasDepthBeenEdited());
 			}
 		}
