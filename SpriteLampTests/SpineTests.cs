@@ -69,9 +69,62 @@ namespace SpriteLampTests
 				editor.Control<ComboBox>("spineSkinSelector").SelectedIndex = 1;
 				Assert.True(Editor.Difference(first, editor.Render()) > 20, "the long arm");
 
+				ComboBox shaders = editor.Control<ComboBox>("shaderSelector");
+				for (int shader = 1; shader <= shaders.Items.Count; shader++)
+				{
+					shaders.SelectedIndex = shader % shaders.Items.Count;
+					Assert.True(Editor.Difference(empty, editor.Render()) > 50, "drawn with " + shaders.SelectedItem);
+				}
+				shaders.SelectedIndex = 1;
+
 				editor.Click("clearSpineFileButton_Click");
 				Assert.Empty(editor.Control<ComboBox>("spineAnimationSelector").Items);
 				Assert.True(Editor.Difference(first, editor.Render()) > 50, "the skeleton is gone");
+			}
+		}
+
+		/// <summary>
+		/// A picture of four coloured quarters, 16 by 24, with blank margins of 6 left, 10 right,
+		/// 2 above and 6 below.
+		/// </summary>
+		static Color Quarters(int x, int y) => x < 8 ? (y < 12 ? Color.Red : Color.Blue) : (y < 12 ? Color.Lime : Color.Yellow);
+
+		[Fact]
+		public void SkinsNameTheirImagesAndStrippedOrRotatedRegionsDrawInPlace()
+		{
+			string folder = Images.NewFolder();
+			// The page holds the picture whole, then stripped of its margins and turned a quarter
+			// counter-clockwise, then a grey square.
+			Images.Save(folder, "Page.png", Images.Make(64, 32, (x, y) =>
+				x < 32 ? (x >= 6 && x < 22 && y >= 2 && y < 26 ? Quarters(x - 6, y - 2) : Color.Transparent) :
+				x < 56 ? (y < 16 ? Quarters(15 - y, x - 32) : Color.Transparent) :
+				x >= 58 && y < 6 ? Color.Gray : Color.Transparent));
+			File.WriteAllText(Path.Combine(folder, "Page.atlas"),
+				"\nPage.png\nsize: 64,32\nformat: RGBA8888\nfilter: Linear,Linear\nrepeat: none\n" +
+				"whole\n  rotate: false\n  xy: 0, 0\n  size: 32, 32\n  orig: 32, 32\n  offset: 0, 0\n  index: -1\n" +
+				"packed\n  rotate: true\n  xy: 32, 0\n  size: 16, 24\n  orig: 32, 32\n  offset: 6, 6\n  index: -1\n" +
+				"grey\n  rotate: false\n  xy: 58, 0\n  size: 6, 6\n  orig: 6, 6\n  offset: 0, 0\n  index: -1\n");
+			string json = Path.Combine(folder, "Page.json");
+			File.WriteAllText(json, @"{
+  ""bones"": [ { ""name"": ""root"" } ],
+  ""slots"": [ { ""name"": ""body"", ""bone"": ""root"", ""attachment"": ""body"" } ],
+  ""skins"": {
+    ""default"": { ""body"": { ""body"": { ""name"": ""grey"", ""width"": 128, ""height"": 128 }, ""hitbox"": { ""type"": ""boundingbox"", ""vertices"": [ 0, 0, 9, 0, 9, 9 ] } } },
+    ""whole"": { ""body"": { ""body"": { ""name"": ""whole"", ""width"": 128, ""height"": 128 } } },
+    ""packed"": { ""body"": { ""body"": { ""name"": ""packed"", ""width"": 128, ""height"": 128 } } }
+  },
+  ""animations"": { ""still"": { } }
+}");
+			using (Editor editor = new Editor())
+			{
+				Load(editor, json);
+				Bitmap grey = editor.Render();
+				ComboBox skins = editor.Control<ComboBox>("spineSkinSelector");
+				skins.SelectedIndex = 1;
+				Bitmap whole = editor.Render();
+				Assert.True(Editor.Difference(grey, whole) > 50, "the skin draws the image it names");
+				skins.SelectedIndex = 2;
+				Assert.True(Editor.Difference(whole, editor.Render()) < 3, "the packed picture lands where the whole one does");
 			}
 		}
 

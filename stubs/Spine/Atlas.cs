@@ -24,7 +24,10 @@ namespace Spine
 
 	/// <summary>
 	/// A rectangle of a page; u, v is its upper left and u2, v2 its lower right corner, as
-	/// fractions of the page.
+	/// fractions of the page. width and height are the image's own; a rotated region is packed
+	/// turned a quarter counter-clockwise, so it spans height by width of the page. The packer may
+	/// strip blank margins: the image was originalWidth by originalHeight, and offsetX, offsetY
+	/// are the stripped columns on its left and rows at its bottom.
 	/// </summary>
 	public class AtlasRegion
 	{
@@ -32,12 +35,14 @@ namespace Spine
 		public string name;
 		public int x, y, width, height;
 		public float u, v, u2, v2;
+		public bool rotate;
+		public int offsetX, offsetY, originalWidth, originalHeight;
 	}
 
 	/// <summary>
 	/// Reads an atlas text: each page starts with its image name, followed by "key: value" lines
-	/// of the page, then each region's name with its indented "xy" and "size" lines. A blank line
-	/// ends a page.
+	/// of the page, then each region's name with its indented "rotate", "xy", "size", "orig" and
+	/// "offset" lines. A blank line ends a page.
 	/// </summary>
 	public class Atlas
 	{
@@ -77,20 +82,34 @@ namespace Spine
 				{
 					string key = line.Substring(0, colon).Trim();
 					string[] values = line.Substring(colon + 1).Split(',');
-					if (key == "xy")
+					if (key == "rotate")
+					{
+						region.rotate = values[0].Trim() == "true";
+					}
+					else if (key == "xy")
 					{
 						region.x = ParseInt(values[0]);
 						region.y = ParseInt(values[1]);
 					}
 					else if (key == "size")
 					{
-						region.width = ParseInt(values[0]);
-						region.height = ParseInt(values[1]);
+						region.width = region.originalWidth = ParseInt(values[0]);
+						region.height = region.originalHeight = ParseInt(values[1]);
+					}
+					else if (key == "orig")
+					{
+						region.originalWidth = ParseInt(values[0]);
+						region.originalHeight = ParseInt(values[1]);
+					}
+					else if (key == "offset")
+					{
+						region.offsetX = ParseInt(values[0]);
+						region.offsetY = ParseInt(values[1]);
 					}
 					region.u = region.x / (float)page.width;
 					region.v = region.y / (float)page.height;
-					region.u2 = (region.x + region.width) / (float)page.width;
-					region.v2 = (region.y + region.height) / (float)page.height;
+					region.u2 = (region.x + (region.rotate ? region.height : region.width)) / (float)page.width;
+					region.v2 = (region.y + (region.rotate ? region.width : region.height)) / (float)page.height;
 				}
 			}
 		}

@@ -9,7 +9,8 @@ namespace Spine
 
 	/// <summary>
 	/// A textured quad placed in its bone's space. Corners and UVs run bottom left, top left, top
-	/// right, bottom right.
+	/// right, bottom right. Width and Height are the whole image's; a region stripped of blank
+	/// margins covers only its part of them.
 	/// </summary>
 	public class RegionAttachment : Attachment
 	{
@@ -19,7 +20,15 @@ namespace Spine
 
 		public void SetUVs()
 		{
-			UVs = new float[] { Region.u, Region.v2, Region.u, Region.v, Region.u2, Region.v, Region.u2, Region.v2 };
+			if (Region.rotate)
+			{
+				// The image's top edge lies along the packed rectangle's left edge, running up.
+				UVs = new float[] { Region.u2, Region.v2, Region.u, Region.v2, Region.u, Region.v, Region.u2, Region.v };
+			}
+			else
+			{
+				UVs = new float[] { Region.u, Region.v2, Region.u, Region.v, Region.u2, Region.v, Region.u2, Region.v2 };
+			}
 		}
 
 		/// <summary>
@@ -27,9 +36,13 @@ namespace Spine
 		/// </summary>
 		public void UpdateOffset()
 		{
-			float halfWidth = Width * ScaleX * 0.5f;
-			float halfHeight = Height * ScaleY * 0.5f;
-			float[] corners = { -halfWidth, -halfHeight, -halfWidth, halfHeight, halfWidth, halfHeight, halfWidth, -halfHeight };
+			float pixelWidth = Width * ScaleX / Region.originalWidth;
+			float pixelHeight = Height * ScaleY / Region.originalHeight;
+			float left = -Width * ScaleX * 0.5f + Region.offsetX * pixelWidth;
+			float bottom = -Height * ScaleY * 0.5f + Region.offsetY * pixelHeight;
+			float right = left + Region.width * pixelWidth;
+			float top = bottom + Region.height * pixelHeight;
+			float[] corners = { left, bottom, left, top, right, top, right, bottom };
 			float radians = Rotation * (float)System.Math.PI / 180.0f;
 			float cos = (float)System.Math.Cos(radians);
 			float sin = (float)System.Math.Sin(radians);
@@ -51,8 +64,8 @@ namespace Spine
 	}
 
 	/// <summary>
-	/// Triangles over vertices in the slot's bone space. RegionUVs are fractions of the region;
-	/// UpdateUVs turns them into fractions of the atlas page.
+	/// Triangles over vertices in the slot's bone space. RegionUVs are fractions of the region's
+	/// image; UpdateUVs turns them into fractions of the atlas page.
 	/// </summary>
 	public class MeshAttachment : Attachment
 	{
@@ -71,8 +84,16 @@ namespace Spine
 			float[] uvs = new float[regionUVs.Length];
 			for (int i = 0; i < uvs.Length; i += 2)
 			{
-				uvs[i] = region.u + regionUVs[i] * (region.u2 - region.u);
-				uvs[i + 1] = region.v + regionUVs[i + 1] * (region.v2 - region.v);
+				if (region.rotate)
+				{
+					uvs[i] = region.u + regionUVs[i + 1] * (region.u2 - region.u);
+					uvs[i + 1] = region.v2 - regionUVs[i] * (region.v2 - region.v);
+				}
+				else
+				{
+					uvs[i] = region.u + regionUVs[i] * (region.u2 - region.u);
+					uvs[i + 1] = region.v + regionUVs[i + 1] * (region.v2 - region.v);
+				}
 			}
 			return uvs;
 		}

@@ -9,8 +9,9 @@ using System.Web.Script.Serialization;
 namespace Spine
 {
 	/// <summary>
-	/// Reads bones, slots, skins (region, mesh and skinnedmesh attachments) and the bones'
-	/// rotate, translate and scale keys of each animation. Lengths are multiplied by Scale.
+	/// Reads bones, slots, skins (region, mesh and skinnedmesh attachments; others, such as
+	/// bounding boxes, have no image and are passed over) and the bones' rotate, translate and
+	/// scale keys of each animation. Lengths are multiplied by Scale.
 	/// </summary>
 	public class SkeletonJson
 	{
@@ -62,7 +63,11 @@ namespace Spine
 					int slotIndex = skeletonData.Slots.FindIndex(slot => slot.Name == slotEntry.Key);
 					foreach (KeyValuePair<string, object> attachmentEntry in (Dictionary<string, object>)slotEntry.Value)
 					{
-						skin.AddAttachment(slotIndex, attachmentEntry.Key, ReadAttachment(attachmentEntry.Key, (Dictionary<string, object>)attachmentEntry.Value));
+						Attachment attachment = ReadAttachment(attachmentEntry.Key, (Dictionary<string, object>)attachmentEntry.Value);
+						if (attachment != null)
+						{
+							skin.AddAttachment(slotIndex, attachmentEntry.Key, attachment);
+						}
 					}
 				}
 				skeletonData.Skins.Add(skin);
@@ -109,9 +114,18 @@ namespace Spine
 			return skeletonData;
 		}
 
-		Attachment ReadAttachment(string name, Dictionary<string, object> map)
+		/// <summary>
+		/// The attachment is named by "name", else by its key in the skin, and its image is
+		/// "path", else that name.
+		/// </summary>
+		Attachment ReadAttachment(string key, Dictionary<string, object> map)
 		{
 			string type = map.ContainsKey("type") ? (string)map["type"] : "region";
+			if (type != "region" && type != "mesh" && type != "skinnedmesh")
+			{
+				return null;
+			}
+			string name = map.ContainsKey("name") ? (string)map["name"] : key;
 			AtlasRegion region = attachmentLoader.FindRegion(map.ContainsKey("path") ? (string)map["path"] : name);
 			if (type == "mesh")
 			{
@@ -160,8 +174,8 @@ namespace Spine
 			attachment.Rotation = Float(map, "rotation", 0);
 			attachment.ScaleX = Float(map, "scaleX", 1);
 			attachment.ScaleY = Float(map, "scaleY", 1);
-			attachment.Width = Float(map, "width", region.width) * Scale;
-			attachment.Height = Float(map, "height", region.height) * Scale;
+			attachment.Width = Float(map, "width", region.originalWidth) * Scale;
+			attachment.Height = Float(map, "height", region.originalHeight) * Scale;
 			attachment.SetUVs();
 			attachment.UpdateOffset();
 			return attachment;
