@@ -121,9 +121,10 @@ namespace SpriteLampTests
 		}
 
 		/// <summary>
-		/// Closes each message box the window shows from now on, noting its title in Messages.
+		/// Closes each message box the window shows from now on with the given answer, noting its
+		/// title in Messages.
 		/// </summary>
-		public void AnswerMessageBoxes()
+		public void AnswerMessageBoxes(DialogResult answer = DialogResult.Cancel)
 		{
 			Timer timer = new Timer { Interval = 50 };
 			Form.Disposed += (sender, arguments) => timer.Dispose();
@@ -136,6 +137,7 @@ namespace SpriteLampTests
 						continue;
 					}
 					Messages.Add(open.Text);
+					open.DialogResult = answer;
 					open.Close();
 				}
 			};

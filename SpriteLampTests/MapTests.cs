@@ -27,6 +27,11 @@ namespace SpriteLampTests
 				Assert.Equal(new object[] { "Hero" }, editor.Get<ListBox>("imageSetList").Items.Cast<object>().ToArray());
 				Assert.Equal(Path.Combine(folder, "Hero_Normal.png"), editor.Core.GetDefaultFilenameByType(ImageType.NormalMap));
 				Assert.Empty(editor.Messages);
+
+				SpriteLampCore fresh = new SpriteLampCore { updateImageSetSelector = names => { }, updateAllImagePreviews = () => { } };
+				Assert.Equal("Image_Render.png", fresh.GetCustomFilename("_Render", "png"));
+				fresh.LoadImageSet(Path.Combine(folder, "Hero_Front.png"));
+				Assert.Equal(Path.Combine(folder, "Hero_Render.png"), fresh.GetCustomFilename("_Render", "png"));
 			}
 		}
 
@@ -89,6 +94,11 @@ namespace SpriteLampTests
 				editor.Control<NumericUpDown>("rotateDirection").Value = 90;
 				editor.Click("generateNormalButton_Click");
 				Assert.NotEqual(normals.GetPixel(8, 8), editor.Preview("normalMapPreview").GetPixel(8, 8));
+
+				editor.Click("diffusePreview_Click");
+				editor.Open(Images.Save(folder, "Small.png", Images.Make(8, 8, (x, y) => Color.Transparent)));
+				editor.Click("generateNormalButton_Click");
+				Assert.Equal(255, editor.Core.GetCurrentBitmapByType(ImageType.NormalOpacityMap).GetPixel(12, 12).A);
 			}
 		}
 
@@ -159,6 +169,10 @@ namespace SpriteLampTests
 				Assert.NotEqual(new Size(2, 8), editor.Preview("palettePreview").Size);
 				editor.Open(Path.Combine(folder, "Saved_Palette.png"));
 				Assert.Equal(new Size(2, 8), editor.Preview("palettePreview").Size);
+
+				editor.Open(Images.Save(folder, "Row.png", Images.Make(2, 1, (x, y) => x == 0 ? Color.FromArgb(200, 120, 40) : Color.Red)));
+				editor.Click("generateIndexButton_Click");
+				Assert.Equal(63, editor.Preview("indexPreview").GetPixel(5, 5).R);
 			}
 		}
 

@@ -156,6 +156,12 @@ namespace SpriteLampTests
 					Assert.Equal(new Size(32, 32), render.Size);
 					Assert.True(render.GetPixel(16, 16).R > render.GetPixel(16, 16).B, "the orange diffuse shows");
 				}
+
+				Texture texture = new Texture(Images.Make(8, 8, (x, y) => Color.Red)) { textureBitmap = Images.Make(4, 2, (x, y) => Color.Blue) };
+				texture.UpdateEntireTexture();
+				texture.UpdateBitmapFromVRAM();
+				Assert.Equal(new Size(4, 2), texture.textureBitmap.Size);
+				Assert.Equal(Color.Blue.ToArgb(), texture.textureBitmap.GetPixel(3, 1).ToArgb());
 			}
 		}
 

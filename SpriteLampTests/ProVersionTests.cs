@@ -154,6 +154,30 @@ namespace SpriteLampTests
 		}
 
 		[Fact]
+		public void DeselectingWithDepthFalloffPullsFartherDepthsDownLess()
+		{
+			using (Editor editor = new Editor())
+			{
+				editor.LoadLitDome(Images.NewFolder(), 16);
+				editor.Core.SetDepthEditingState(true);
+				DepthEditor depthEditor = editor.Lighting.imageProcessor.depthEditor;
+				float[,] depth = editor.Lighting.imageProcessor.depthArrays[0];
+				editor.Core.DisableFalloffByDepth();
+				editor.Core.SetPaintingIntensity(1);
+				editor.Core.SetSolidPaintingRadius(20);
+				ClickCell(editor, 8, 8, 16);
+				Assert.Equal(1.0f, depthEditor.selectionArray[4, 8]);
+
+				editor.Core.SetSolidPaintingRadius(6);
+				editor.Core.SetPaintingIntensity(-0.5f);
+				editor.Core.SetFalloffByDepth(2 * Math.Abs(depth[8, 8] - depth[4, 8]));
+				ClickCell(editor, 8, 8, 16);
+				Assert.Equal(0.5f, depthEditor.selectionArray[8, 8], 3);
+				Assert.Equal(0.75f, depthEditor.selectionArray[4, 8], 3);
+			}
+		}
+
+		[Fact]
 		public void EdgesArePaintedErasedDetectedAndRidOfSpecks()
 		{
 			string folder = Images.NewFolder();
@@ -221,6 +245,13 @@ namespace SpriteLampTests
 				Assert.Equal(Color.Red.ToArgb(), editor.Preview("diffusePreview").GetPixel(1, 1).ToArgb());
 				editor.Core.AdvanceFrame(null, EventArgs.Empty);
 				Assert.Equal(Color.Blue.ToArgb(), editor.Preview("diffusePreview").GetPixel(1, 1).ToArgb());
+
+				editor.Control<ListBox>("imageSetList").SelectedIndex = 0;
+				editor.Control<CheckBox>("saveAllImagesCheck").Checked = true;
+				editor.AnswerMessageBoxes(DialogResult.Yes);
+				editor.Click("saveSetButton_Click");
+				Assert.Equal(new[] { "Save image set output?" }, editor.Messages);
+				Assert.Equal(Color.Red.ToArgb(), editor.Preview("diffusePreview").GetPixel(1, 1).ToArgb());
 			}
 		}
 	}

@@ -153,11 +153,12 @@ namespace SpriteLampWinforms
         private void outputGifButton_Click(object sender, EventArgs e)
         {
             lastSaveClick = ImageType.GifPreview;
-            // The filter is changed here and is not put back by the depth, AO and similar save
-            // buttons, so a later save dialog keeps whichever filter was set last.
+            // The filter is narrowed to gifs for this dialog only and put back once it closes,
+            // saved or cancelled, since the depth, AO and similar save buttons don't set it.
             saveFileDialogue.Filter = "Animated gifs|*.GIF; *.gif";
             saveFileDialogue.FileName = spriteLampCore.GetCustomFilename("_Preview","gif");
             saveFileDialogue.ShowDialog();
+            saveFileDialogue.Filter = "Image Files|*.BMP;*.JPG;*.GIF;*.EXIF;*.PNG;*.TIFF;*.bmp;*.jpg;*.gif;*.exif;*.png;*.tiff";
         }
 
         private void screenshotButton_Click(object sender, EventArgs e)
@@ -178,7 +179,8 @@ namespace SpriteLampWinforms
                     //we save the normalmaps to all the set- save the current set selection first
                     int currentlySelectedIndex = imageSetList.SelectedIndex;
                     // Each set is selected in the core and then saved; the list control's own
-                    // selection is left unchanged until the loop ends.
+                    // selection is left unchanged, so it raises no change event at the end and the
+                    // core is sent back to its set here.
                     for(int i = 0; i < imageSetList.Items.Count; i++)
                     {
                         //select set number i
@@ -187,6 +189,7 @@ namespace SpriteLampWinforms
                     }
                     //return the selection to the set we were on
                     imageSetList.SelectedIndex = currentlySelectedIndex;
+                    spriteLampCore.SelectImageSet(currentlySelectedIndex);
                 }
                 else
                 {
@@ -889,10 +892,8 @@ namespace SpriteLampWinforms
             // zero would throw DivideByZeroException, so the control's minimum must stay above
             // zero.
             int timeInFramesPerSec = 1000 / frameTime;
-            // Setting the other control's Value raises its ValueChanged, which writes frame time
-            // back here; the round trip stops once both values stop changing, but truncation can
-            // nudge the frame time (30 ms -> 33 fps -> 30 ms is stable, 7 ms -> 142 fps -> 7 ms is
-            // stable too).
+            // Setting the other control's Value raises its ValueChanged, which leaves this frame
+            // time as it is when it already gives that rate (36 ms -> 27 fps keeps 36 ms).
             frameRateSelector.Value = timeInFramesPerSec;
             spriteLampCore.SetAnimationFrameTime(frameTime);
         }
@@ -903,8 +904,13 @@ namespace SpriteLampWinforms
             // Converts frames per second to milliseconds with truncation, e.g. 60 fps gives 16 ms.
             // A rate of zero would divide by zero, so its minimum must stay at least 1.
             int timeInMsec = 1000 / frameTime;
-            frameTimeSelection.Value = timeInMsec;
-            spriteLampCore.SetAnimationFrameTime(timeInMsec);
+            // A frame time that already gives this rate is kept, so the truncating round trip
+            // doesn't rewrite what was typed there (36 ms -> 27 fps would give 37 ms).
+            if (1000 / (int)frameTimeSelection.Value != frameTime)
+            {
+                frameTimeSelection.Value = timeInMsec;
+                spriteLampCore.SetAnimationFrameTime(timeInMsec);
+            }
         }
 
         private void imagesTabHelpButton_Click(object sender, EventArgs e)

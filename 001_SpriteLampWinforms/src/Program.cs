@@ -199,12 +199,10 @@ namespace SpriteLampWinforms {
                                 lowFreqReduction = 0.5f;
                             }
 
-                            // This flag is read, but the call below always passes false for the
-                            // silhouette option.
                             bool useSilhouette = cliArgs.HasArgument("-dUseSil");
 
 
-                            processor.GenerateDepthMapFromNormals(refinementSteps, false, lowFreqReduction);
+                            processor.GenerateDepthMapFromNormals(refinementSteps, useSilhouette, lowFreqReduction);
 
                             if (cliArgs.HasArgument("-dSave")) {
                                 string filename;

@@ -29,6 +29,7 @@ namespace SpriteLampWinforms {
             e.Graphics.DrawLine(penForArrow, arrowTail, arrowTip);
             e.Graphics.DrawLine(penForArrow, arrowTip, arrowHead1);
             e.Graphics.DrawLine(penForArrow, arrowTip, arrowHead2);
+            penForArrow.Dispose();
 
         }
     }

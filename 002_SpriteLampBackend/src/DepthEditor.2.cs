@@ -281,7 +281,7 @@ namespace SpriteLampBackend
 					edgeArray.edgeBelow[selectX, selectY] = (selectState);
 					edge_command.SelectPixel(selectX, selectY, true, selectState);
 				}
-				else if (rem_y < 0.33f && selectY - 1 > 0)
+				else if (rem_y < 0.33f && selectY - 1 >= 0)
 				{
 					edgeArray.edgeBelow[selectX, selectY - 1] = (selectState);
 					edge_command.SelectPixel(selectX, selectY - 1, true, selectState);
@@ -292,7 +292,7 @@ namespace SpriteLampBackend
 					edgeArray.edgeRight[selectX, selectY] = (selectState);
 					edge_command.SelectPixel(selectX, selectY, false, selectState);
 				}
-				else if (rem_x < 0.33f && selectX - 1 > 0)
+				else if (rem_x < 0.33f && selectX - 1 >= 0)
 				{
 					edgeArray.edgeRight[selectX - 1, selectY] = (selectState);
 					edge_command.SelectPixel(selectX - 1, selectY, false, selectState);

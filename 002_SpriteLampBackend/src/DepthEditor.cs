@@ -90,11 +90,8 @@ namespace SpriteLampBackend
 
             bool negated = false;
             if (selectionLevel < 0) {
-                selectionLevel++;
                 negated = true;
             }
-            // A negative level is shifted up by one, so -1 means fully deselect (0) and -0.25
-            // means pull down to 0.75.
             if (depthFalloff > 0) {
                 float depthVal = Math.Abs(thisDepthVal - originDepth);
                 if (depthVal > depthFalloff) {
@@ -105,6 +102,11 @@ namespace SpriteLampBackend
                 // depthMult is 0.5 and the level is halved.
                 float depthMult = 1.0f - depthVal / depthFalloff;
                 selectionLevel *= depthMult;
+            }
+            // A negative level is shifted up by one after the falloff, so -1 means fully deselect
+            // (0), -0.25 means pull down to 0.75, and pixels farther in depth are pulled down less.
+            if (negated) {
+                selectionLevel++;
             }
             // Values only ever move one way per stroke: a negative level lowers pixels above it, a
             // positive one raises pixels below it, and the bounds grow only for pixels that

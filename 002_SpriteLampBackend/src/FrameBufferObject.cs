@@ -57,5 +57,11 @@ namespace SpriteLampBackend
             GL.BindFramebuffer(FramebufferTarget.Framebuffer, 0);
             GL.DrawBuffer(DrawBufferMode.Back);
         }
+        //Frees the framebuffer and its colour texture in video memory
+        public void Delete()
+        {
+            GL.DeleteFramebuffers(1, ref fbo);
+            GL.DeleteTexture(colourTexture.textureID);
+        }
     }
 }

@@ -67,9 +67,11 @@ namespace SpriteLampBackend
             try
             {
                 Bitmap bmp = new Bitmap(filename);
-                // The copy lets the bitmap outlive the file-backed one. A failed load falls back
-                // to the blank default, with the non-default flag false.
+                // The copy lets the bitmap outlive the file-backed one, which is then let go of so
+                // the file is not held. A failed load falls back to the blank default, with the
+                // non-default flag false.
                 textures[(int)type] = new Texture(new Bitmap(bmp)); 
+                bmp.Dispose();
                 hasNonDefaultTexture[(int)type] = true;
             }
             catch
@@ -211,10 +213,10 @@ namespace SpriteLampBackend
                     }
                     Color normCol = Color.FromArgb(normR, normG, normB);
                     newNorm.SetPixel(x, y, normCol);
-                    if (diffuse != null)
+                    if (diffuse != null && diffuse.Width == width && diffuse.Height == height)
                     {
-                        // The normal+opacity map takes its alpha from the diffuse map, which must
-                        // be at least width×height.
+                        // The normal+opacity map takes its alpha from the diffuse map when it has
+                        // the same size, as in GenerateNormals.
                         newNormOpacity.SetPixel(x, y, Color.FromArgb((int)diffuse.GetPixel(x, y).A, normCol));
                     }
                     else
@@ -360,9 +362,9 @@ namespace SpriteLampBackend
                 }
             }
             // This scales the strongest opaque flat vector to a length of 0.9, which leaves room
-            // for a non-zero Z. If no opaque pixel has any slope, the maximum is 0 and the factor
-            // becomes infinite.
-            float magMultiplier = 0.9f / maximumFlatMagnitude;
+            // for a non-zero Z. If no opaque pixel has any slope, the maximum is 0 and there is
+            // nothing to scale, so the factor stays 1.
+            float magMultiplier = maximumFlatMagnitude > 0 ? 0.9f / maximumFlatMagnitude : 1;
             log.AppendText("Maximum flat magnitude is " + maximumFlatMagnitude + Environment.NewLine);
             log.AppendText("Multiplying flat magnitude by " + magMultiplier + Environment.NewLine);
 
@@ -416,7 +418,7 @@ namespace SpriteLampBackend
                             float magFactor = 1 * (1 - downProportion) + magMultiplier * downProportion;
                             xVal *= magFactor;
                             yVal *= magFactor;
-                            if (magFactor == float.NaN)
+                            if (float.IsNaN(magFactor))
                             {
                                 log.AppendText("Magnitude factor is " + magFactor);
                             }
@@ -728,13 +730,13 @@ namespace SpriteLampBackend
             }
             Bitmap aoMap = new Bitmap(width, height);
             // The counts are stretched to the full range. If every pixel has the same count,
-            // aoRange is 0 and the division gives NaN.
+            // aoRange is 0, no pixel is more occluded than another, and the map is left white.
             float aoRange = aoMax - aoMin;
             for (int x = 0; x < width; x++)
             {
                 for (int y = 0; y < height; y++)
                 {
-                    byte temp = (byte)(((aoAtPixel[x, y] - aoMin) / aoRange) * 255);
+                    byte temp = aoRange > 0 ? (byte)(((aoAtPixel[x, y] - aoMin) / aoRange) * 255) : (byte)255;
                     Color newCol = Color.FromArgb(temp, temp, temp);
                     aoMap.SetPixel(x, y, newCol);
                 }
@@ -855,8 +857,8 @@ namespace SpriteLampBackend
                         }
                     }
                     // Depth is normalised to 0–255 over the generated range. A constant depth
-                    // gives depthRange 0, and so NaN.
-                    byte temp = (byte)(((depthArrays[0][x, y] - minGeneratedDepth) / depthRange) * 255);
+                    // gives depthRange 0, and is written as the lowest value, 0.
+                    byte temp = depthRange > 0 ? (byte)(((depthArrays[0][x, y] - minGeneratedDepth) / depthRange) * 255) : (byte)0;
                     Color green = Color.FromArgb(temp, temp, temp);
                     newDepth.SetPixel(x, y, green);
                 }
@@ -1168,9 +1170,10 @@ namespace SpriteLampBackend
             Bitmap palette = GetBitmapOfType(ImageType.PaletteMap);
             Bitmap diffuse = GetBitmapOfType(ImageType.DiffuseMap);
             Bitmap indexMap = new Bitmap(diffuse.Width, diffuse.Height);
-            // The lookup colours are read from one row just above the middle. lookup is a pixel's
-            // centre on a 0–255 scale. For example, with 4 colours index 1 gives (1.5/4)·255 = 95.
-            int middleRow = (palette.Height / 2) - 1;
+            // The lookup colours are read from one row just above the middle, or from the only
+            // row of a one-row palette. lookup is a pixel's centre on a 0–255 scale. For example,
+            // with 4 colours index 1 gives (1.5/4)·255 = 95.
+            int middleRow = Math.Max(0, (palette.Height / 2) - 1);
             PaletteColour[] arrayPalette = new PaletteColour[palette.Width];
             for (int i=0; i<palette.Width; i++)
             {

@@ -195,7 +195,8 @@ namespace SpriteLampBackend
 				return;
 			}
 			// A new buffer sized to the source image replaces screenshotBuffer on every call, so
-			// the saved file has the sprite's pixel size and not the window's.
+			// the saved file has the sprite's pixel size and not the window's; the old one is let go.
+			if (screenshotBuffer != null) { screenshotBuffer.Delete(); }
 			screenshotBuffer = new FrameBufferObject(imageProcessor.width, imageProcessor.height);
 			Camera actualCamera = new Camera(imageProcessor.width, imageProcessor.height);
 			// A height of 2 with centre at the origin frames the sprite quad, which spans -1..1

@@ -29,7 +29,7 @@ namespace SpriteLampBackend
 		public SpineData(string filename)
 		{
 			//Load texture atlas, skeleton data, and create a skeleton instance from it
-			string atlasPath = Path.GetDirectoryName(filename) + "/" + Path.GetFileNameWithoutExtension(filename) + ".atlas";
+			string atlasPath = Path.Combine(Path.GetDirectoryName(filename), Path.GetFileNameWithoutExtension(filename) + ".atlas");
 			texLoader = new SpineTextureLoader();
 			spineAtlas = new Atlas(atlasPath, texLoader);
 			attachmentLoader = new AtlasAttachmentLoader(spineAtlas);

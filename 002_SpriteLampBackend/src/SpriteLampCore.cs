@@ -13,8 +13,9 @@ namespace SpriteLampBackend
 		List<ImageSet> imageSets;
 		LightingPreview lightingPreview;
 		/// <summary>
-		/// -1 means no set is loaded. Each load adds one to it, so after ClearImageSets the next
-		/// load lands on index 0.
+		/// -1 means no set is loaded; before the first load it points at the blank processor 0.
+		/// Each load moves it onto the set just added, so after ClearImageSets the next load lands
+		/// on index 0.
 		/// </summary>
 		int currentImageSetIndex = -1;
 
@@ -127,9 +128,9 @@ namespace SpriteLampBackend
 		public void LoadImageSet(string filename)
 		{
 			imageSets.Add(new ImageSet(filename, defaultSet));
-			// The set is added and the index advanced even when it is not well formed, so a
+			// The set is added and the index moved onto it even when it is not well formed, so a
 			// rejected file still takes a slot in imageSets.
-			currentImageSetIndex++;
+			currentImageSetIndex = imageSets.Count - 1;
 
 			if (imageSets[currentImageSetIndex].wellFormed)
 			{
@@ -166,7 +167,7 @@ namespace SpriteLampBackend
 		{
 			imageSets.Add(new ImageSet(baseName, fileExtension));
 
-			currentImageSetIndex++;
+			currentImageSetIndex = imageSets.Count - 1;
 
 			// A new processor is created only when the index is past the end of the list.
 			// Otherwise the existing one is reused and its images are overwritten by the loads
@@ -457,18 +458,16 @@ namespace SpriteLampBackend
 
 		public string GetFilenameFromCurrentSet(ImageType type)
 		{
-			if (currentImageSetIndex != -1)
+			if (currentImageSetIndex != -1 && currentImageSetIndex < imageSets.Count)
 			{
-				// The type argument is not used here. The normal-map filename is always what is
-				// returned.
-				return imageSets[currentImageSetIndex].GetFilenameOfType(ImageType.NormalMap, defaultSet);
+				return imageSets[currentImageSetIndex].GetFilenameOfType(type, defaultSet);
 			}
 			return null;
 		}
 
 		public string GetCustomFilename(string suffix, string extention)
 		{
-			if (currentImageSetIndex != -1)
+			if (currentImageSetIndex != -1 && currentImageSetIndex < imageSets.Count)
 			{
 				return imageSets[currentImageSetIndex].GetCustomSuffix(suffix, extention);
 			}
@@ -752,7 +751,7 @@ namespace SpriteLampBackend
 			}
 
 			string spineImagePath = lightingPreview.currentSpineData.GetImagePath();
-			string defaultPath = System.IO.Path.GetDirectoryName(spineImagePath) + "/" + System.IO.Path.GetFileNameWithoutExtension(spineImagePath) + "_Diffuse" + System.IO.Path.GetExtension(spineImagePath);
+			string defaultPath = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(spineImagePath), System.IO.Path.GetFileNameWithoutExtension(spineImagePath) + "_Diffuse" + System.IO.Path.GetExtension(spineImagePath));
 			ClearImageSets();
 			LoadImageSet(defaultPath);
 			LoadImageOfType(spineImagePath, ImageType.DiffuseMap);
@@ -994,11 +993,11 @@ namespace SpriteLampBackend
 		}
 
 		/// <summary>
-		/// These estimates count work in units rather than time. The product is an int and can
-		/// overflow on large images. For example, 1024 × 1024 pixels × 100 steps is about 1.05e8,
-		/// which still fits.
+		/// These estimates count work in units rather than time. The product is a long, since
+		/// several large images quickly pass an int: 1024 × 1024 pixels × 100 steps is already
+		/// about 1.05e8.
 		/// </summary>
-		public int CheckDepthTime (bool countAll)
+		public long CheckDepthTime (bool countAll)
 		{
 			int numberOfPixels = 0;
 			if (countAll) //if counting all image processors
@@ -1013,11 +1012,11 @@ namespace SpriteLampBackend
 				numberOfPixels = imageProcessors[currentImageSetIndex].width * imageProcessors[currentImageSetIndex].height;
 			}
 
-			int refinementSteps = numberOfPixels * depthRefinementSteps; //the number of steps in the depth refinement process - we'll say it's the major contributor to the generation time
+			long refinementSteps = (long)numberOfPixels * depthRefinementSteps; //the number of steps in the depth refinement process - we'll say it's the major contributor to the generation time
 			return refinementSteps;
 		}
 
-		public int CheckAOTime(bool countAll)
+		public long CheckAOTime(bool countAll)
 		{
 			int numberOfPixels = 0;
 			if (countAll) //if counting all image processors
@@ -1035,7 +1034,7 @@ namespace SpriteLampBackend
 			// Integer division is used here. With a box size of 5 and a step size of 1 this gives
 			// 5 × 5 = 25 iterations per pixel. A step size of 0 throws.
 			int aoIterations = (aoBoxSize / aoStepSize) * (aoBoxSize / aoStepSize); //the number of iterations involved in the ambient occlusion generation - we'll say this is the major contributor to the generation time
-			int totalIterations = numberOfPixels * aoIterations;
+			long totalIterations = (long)numberOfPixels * aoIterations;
 			return totalIterations;
 		}
 

@@ -86,8 +86,8 @@ namespace SpriteLampBackend
             GL.TexSubImage2D(TextureTarget.Texture2D, 0, xOffset, yOffset, width, height,
                 OpenTK.Graphics.OpenGL.PixelFormat.Bgra, PixelType.UnsignedByte, data.Scan0);
 
-            // The cloned bitmap is never disposed here.
             part.UnlockBits(data);
+            part.Dispose();
         }
 
         //Completely update the texture from the current bitmap
@@ -99,7 +99,9 @@ namespace SpriteLampBackend
                 ImageLockMode.ReadOnly, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
 
             // Reallocates the whole texture at the bitmap's current size, so this also works after
-            // the bitmap changes size.
+            // the bitmap changes size; the size kept for reading it back follows.
+            width = data.Width;
+            height = data.Height;
             GL.TexImage2D(TextureTarget.Texture2D, 0, PixelInternalFormat.Rgba, data.Width, data.Height, 0,
                     OpenTK.Graphics.OpenGL.PixelFormat.Bgra, PixelType.UnsignedByte, data.Scan0);
 
