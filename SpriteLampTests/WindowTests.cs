@@ -31,7 +31,7 @@ namespace SpriteLampTests
 		[Fact]
 		public void HelpButtonsAndF1OpenTheManualWhichHoldsEveryAnchorAsked()
 		{
-			string code = string.Concat(Directory.GetFiles(Path.Combine(Root, "001_SpriteLampWinforms", "src"), "Form1*.cs").Select(File.ReadAllText));
+			string code = string.Concat(Directory.GetFiles(Path.Combine(Root, "SpriteLampWinforms", "src"), "Form1*.cs").Select(File.ReadAllText));
 			string[] anchors = Regex.Matches(code, "SpriteLampManual.html\", \"(\\w+)\"").Cast<Match>().Select(match => match.Groups[1].Value).Distinct().ToArray();
 			Assert.Equal(12, anchors.Length);
 			using (Editor editor = new Editor())
