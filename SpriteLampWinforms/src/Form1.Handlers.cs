@@ -256,17 +256,17 @@ namespace SpriteLampWinforms
         {
             // The slider is stored in tenths, e.g. a value of 15 gives a multiplier of 1.5; the
             // depth settings copy uses the same scale.
-            spriteLampCore.depthMipMultiplier = (float)lowFrequencySlider.Value * 0.1f;
+            spriteLampCore.depthMipMultiplier = lowFrequencySlider.Value * 0.1f;
         }
 
         private void lightWrap_Scroll(object sender, EventArgs e)
         {
-            spriteLampCore.SetLightWrapValue((float)lightWrap.Value);
+            spriteLampCore.SetLightWrapValue(lightWrap.Value);
         }
 
         private void depthAmplification_Scroll(object sender, EventArgs e)
         {
-            spriteLampCore.SetDepthMultiplier((float)depthAmplification.Value);
+            spriteLampCore.SetDepthMultiplier(depthAmplification.Value);
         }
 
         private void tileCheckBox_CheckedChanged(object sender, EventArgs e)
@@ -294,11 +294,11 @@ namespace SpriteLampWinforms
             //set the light's depth pos to the value of the lightdepthadjuster
             if(lightAnimationSelector.SelectedIndex == 2)
             {
-                spriteLampCore.SetLightZPosition((float)lightDepthAdjuster.Value * 0.1f);
+                spriteLampCore.SetLightZPosition(lightDepthAdjuster.Value * 0.1f);
             }
             else
             {
-                spriteLampCore.SetLightZPosition((float)lightDepthAdjuster.Value * -0.1f);
+                spriteLampCore.SetLightZPosition(lightDepthAdjuster.Value * -0.1f);
             }
         }
 
@@ -415,7 +415,7 @@ namespace SpriteLampWinforms
         private void aoSlider_Scroll(object sender, EventArgs e)
         {
             // Divides by Maximum so the intensity runs from 0 to 1 whatever range the slider has.
-            spriteLampCore.SetAOIntensity( (float)aoSlider.Value / (float)aoSlider.Maximum);
+            spriteLampCore.SetAOIntensity((float)aoSlider.Value / aoSlider.Maximum);
         }
 
         private void drawAsMeshCheck_CheckedChanged(object sender, EventArgs e)
@@ -433,7 +433,7 @@ namespace SpriteLampWinforms
 
         private void yRotationSlider_Scroll(object sender, EventArgs e)
         {
-            spriteLampCore.SetPreviewRotation((float)yRotationSlider.Value);
+            spriteLampCore.SetPreviewRotation(yRotationSlider.Value);
         }
 
         private void recentreButton_Click(object sender, EventArgs e)
@@ -451,7 +451,7 @@ namespace SpriteLampWinforms
 
         private void attentuationAdjuster_Scroll(object sender, EventArgs e)
         {
-            spriteLampCore.SetAttenuationStrength((float)attentuationAdjuster.Value * 0.003f);
+            spriteLampCore.SetAttenuationStrength(attentuationAdjuster.Value * 0.003f);
         }
 
         private void normalMapPreview_Click(object sender, EventArgs e)
@@ -566,7 +566,7 @@ namespace SpriteLampWinforms
                 backgroundLightLabel.Text = "Higher";
                 foregroundLightLabel.Text = "Lower";
                 //invert the projected light's Z position
-                spriteLampCore.SetLightZPosition((float)lightDepthAdjuster.Value * 0.1f);
+                spriteLampCore.SetLightZPosition(lightDepthAdjuster.Value * 0.1f);
 
             }
             else
@@ -575,7 +575,7 @@ namespace SpriteLampWinforms
 
                 backgroundLightLabel.Text = "Background";
                 foregroundLightLabel.Text = "Foreground";
-                spriteLampCore.SetLightZPosition((float)lightDepthAdjuster.Value * -0.1f);
+                spriteLampCore.SetLightZPosition(lightDepthAdjuster.Value * -0.1f);
             }
 
             switch (lightAnimationSelector.SelectedIndex)
@@ -589,7 +589,7 @@ namespace SpriteLampWinforms
                 case 2:
                     spriteLampCore.SetLightAnimation(AnimationType.HorizontalOrbit);
                     break;
-                // Any index other than the three known ones falls back to linear animation.
+                // Any index other than the three known ones falls back to following the cursor.
                 default:
                     spriteLampCore.SetLightAnimation(AnimationType.FollowCursor);
                     break;
@@ -663,12 +663,12 @@ namespace SpriteLampWinforms
 
         private void depthForwardButton_Click(object sender, EventArgs e)
         {
-            spriteLampCore.ShiftSelectionForward(0.1f * (float)depthModifyAmountSlider.Value);
+            spriteLampCore.ShiftSelectionForward(0.1f * depthModifyAmountSlider.Value);
         }
 
         private void depthBackButton_Click(object sender, EventArgs e)
         {
-            spriteLampCore.ShiftSelectionBack(0.1f * (float)depthModifyAmountSlider.Value);
+            spriteLampCore.ShiftSelectionBack(0.1f * depthModifyAmountSlider.Value);
         }
         
         private void clearSelectionButton_Click(object sender, EventArgs e)
@@ -728,7 +728,7 @@ namespace SpriteLampWinforms
             string result = "";
             // Written with the same tenths scale that lowFrequencySlider_Scroll uses. The number
             // is formatted with the current culture, so some locales write a decimal comma.
-            result = result + " -dLowFreq " + ((float)lowFrequencySlider.Value * 0.1f);
+            result = result + " -dLowFreq " + (lowFrequencySlider.Value * 0.1f);
             if((float)refineDepthStepsSelector.Value != 50.0f)
             {
                 result = result + " -dRefSteps " + (float)refineDepthStepsSelector.Value;
@@ -803,7 +803,7 @@ namespace SpriteLampWinforms
                 // Y is negated because screen Y grows downward while the angle should grow
                 // counter-clockwise. Example: a press 10 pixels above centre gives x = 0, y = -10,
                 // Atan2(10, 0) = pi/2, which is 90 degrees.
-                normalRotationButton.orientation = (float)Math.Atan2(-((double)y), (double)x);
+                normalRotationButton.orientation = (float)Math.Atan2(-y, x);
                 float degrees = (float)((normalRotationButton.orientation * 180.0f) / Math.PI);
                 // Atan2 returns -pi to pi, so negative angles are wrapped into 0 to 360 for the
                 // direction box; -90 becomes 270.
@@ -834,7 +834,7 @@ namespace SpriteLampWinforms
             // without dragging still sets the direction.
             int x = (e.X - (normalRotationButton.Width / 2));
             int y = (e.Y - (normalRotationButton.Height / 2));
-            normalRotationButton.orientation = (float)Math.Atan2(-((double)y), (double)x);
+            normalRotationButton.orientation = (float)Math.Atan2(-y, x);
             float degrees = (float)((normalRotationButton.orientation * 180.0f) / Math.PI);
             if (degrees < 0.0f)
             {

@@ -334,7 +334,7 @@ namespace SpriteLampWinforms
         {
             // The sensitivity control is scaled by 0.01 for the normal-based detector, so 50 gives
             // 0.5. The colour and silhouette detectors receive their raw values instead.
-            spriteLampCore.GetEdgesFromNormals((float)normalEdgesSensitivity.Value * 0.01f, edgesFromSelectionCheck.Checked);
+            spriteLampCore.GetEdgesFromNormals(normalEdgesSensitivity.Value * 0.01f, edgesFromSelectionCheck.Checked);
         }
 
         #endregion
@@ -468,15 +468,13 @@ namespace SpriteLampWinforms
         }
 
         /// <summary>
-        /// Refreshes every image type from 0 to 17 in turn. This assumes previewBoxes holds exactly
-        /// 18 lists, indexed by the ImageType values cast to int. If an ImageType is added without
-        /// widening the loop or the array, its previews are never refreshed, and if the array is
-        /// shorter the loop throws.
+        /// Refreshes every image type below Map_Count in turn, through the lists of previewBoxes,
+        /// which are indexed by the ImageType values cast to int.
         /// </summary>
         public void UpdateAllImagePreviews()
         { 
             //for each list of image previews (essentially, for each image type - diffuse, normal etc.)
-            for (int i = 0; i < 18; i++)
+            for (int i = 0; i < (int)ImageType.Map_Count; i++)
             {
                 //for each preview in that list
                 foreach (PictureBox preview in previewBoxes[i])

@@ -24,7 +24,7 @@ namespace SpriteLampWinforms {
         public void LoadHTML(string filename, string anchorName = "") {
 			string path = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
             string fullpath = Path.Combine(path, filename);
-            helpBrowser.Url = new Uri(Path.Combine(path, filename));
+            helpBrowser.Url = new Uri(fullpath);
 
             targetAnchor = anchorName;
         }

@@ -147,12 +147,12 @@ namespace SpriteLampWinforms {
                             rotAmount = 0.0f;
                         }
 
-                        bool repalceFlat = cliArgs.HasArgument("-nFlatFix");
+                        bool replaceFlat = cliArgs.HasArgument("-nFlatFix");
 
                         bool flipY = cliArgs.HasArgument("-nFlipY");
 
 
-                        processor.GenerateNormals(bendness, rotAngle, rotAmount, repalceFlat, flipY);
+                        processor.GenerateNormals(bendness, rotAngle, rotAmount, replaceFlat, flipY);
 
                         if (cliArgs.HasArgument("-nSave")) {
                             string filename;
