@@ -132,7 +132,7 @@ namespace SpriteLampBackend
 		public void LoadShaders()
 		{
 			//Creates base shaders for use
-			shaders = new ShaderProgram[5];
+			shaders = new ShaderProgram[(int)ShaderEnum.ShaderCount];
 
 			Shader vertexShader = new Shader();
 			vertexShader.LoadShader("Shaders" + Path.DirectorySeparatorChar + "Passthrough.vsd", ShaderType.VertexShader, imageProcessor.log);
@@ -323,9 +323,8 @@ namespace SpriteLampBackend
 			GL.Uniform1(GL.GetUniformLocation(selectedShaderProgram.programID, "amplifyDepth"), depthAmplification * 0.03f);
 			GL.Uniform1(GL.GetUniformLocation(selectedShaderProgram.programID, "attenuationMultiplier"), attenuationStrength);
 
-			// shaders[0] is taken to be the Phong slot, so glossFromSpecAlpha is set only while
-			// that program is selected.
-			if(this.selectedShaderProgram == shaders[0])
+			// glossFromSpecAlpha is set only while the standard Phong program is selected.
+			if(this.selectedShaderProgram == shaders[(int)ShaderEnum.StandardPhong])
 			{
 				if(glossFromSpecAlpha)
 				{
@@ -353,7 +352,7 @@ namespace SpriteLampBackend
 			if(celShading)
 			{
 				// Half a step is taken off the level; for example, 5 becomes 4.5.
-				GL.Uniform1(GL.GetUniformLocation(selectedShaderProgram.programID, "celShadingLevel"), ((float)celShadingLevel) - 0.5f);
+				GL.Uniform1(GL.GetUniformLocation(selectedShaderProgram.programID, "celShadingLevel"), celShadingLevel - 0.5f);
 			}
 			else //Ridiculously high cel shading level isn't limited by shader numeric accuracy
 			{

@@ -134,9 +134,8 @@ namespace SpriteLampBackend
 
 			if (imageSets[currentImageSetIndex].wellFormed)
 			{
-				// Loads each of the 18 ImageType values by casting 0 through 17 to the enum. This
-				// count has to match the enum.
-				for (int i = 0; i < 18; i++)
+				// Loads each map kind, every ImageType value below Map_Count.
+				for (int i = 0; i < (int)ImageType.Map_Count; i++)
 				{
 					imageProcessors[currentImageSetIndex].LoadImage((ImageType)i, imageSets[currentImageSetIndex].GetFilenameOfType((ImageType)i, defaultSet), flipNormalsY);
 				}
@@ -177,7 +176,7 @@ namespace SpriteLampBackend
 				imageProcessors.Add(new ImageProcessor(showMessageBox));
 				imageProcessors[imageProcessors.Count - 1].log = log;
 			}
-			for (int i = 0; i < 18; i++)
+			for (int i = 0; i < (int)ImageType.Map_Count; i++)
 			{
 				imageProcessors[currentImageSetIndex].LoadImage((ImageType)i, imageSets[currentImageSetIndex].GetFilenameOfType((ImageType)i, defaultSet), flipNormalsY);
 			}

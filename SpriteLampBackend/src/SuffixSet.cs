@@ -6,31 +6,31 @@ namespace SpriteLampBackend
         /// Static, so every instance shares one table; the constructor fills it again each time it
         /// runs.
         /// </summary>
-        static string[] suffixes = new string[18];
+        static string[] suffixes = new string[(int)ImageType.Map_Count];
         public SuffixSet() {
-            suffixes[0] = "_Top";
-            suffixes[1] = "_Bottom";
-            suffixes[2] = "_Left";
-            suffixes[3] = "_Right";
-            suffixes[4] = "_Front";
-            suffixes[5] = "_Diffuse";
-            suffixes[6] = "_Specular";
-            suffixes[11] = "_Normal";
-            suffixes[12] = "_Depth";
-            suffixes[13] = "_NormalDepth";
-            suffixes[14] = "_NormalOpacity";
-            suffixes[7] = "_Emissive";
-            suffixes[15] = "_AO";
-            suffixes[8] = "_Silhouette";
-            suffixes[9] = "_Flow";
-            suffixes[16] = "_Aniso";
-            suffixes[10] = "_Palette";
-            suffixes[17] = "_Index";
+            suffixes[(int)ImageType.TopLight] = "_Top";
+            suffixes[(int)ImageType.BottomLight] = "_Bottom";
+            suffixes[(int)ImageType.LeftLight] = "_Left";
+            suffixes[(int)ImageType.RightLight] = "_Right";
+            suffixes[(int)ImageType.FrontLight] = "_Front";
+            suffixes[(int)ImageType.DiffuseMap] = "_Diffuse";
+            suffixes[(int)ImageType.SpecMap] = "_Specular";
+            suffixes[(int)ImageType.NormalMap] = "_Normal";
+            suffixes[(int)ImageType.DepthMap] = "_Depth";
+            suffixes[(int)ImageType.NormalDepthMap] = "_NormalDepth";
+            suffixes[(int)ImageType.NormalOpacityMap] = "_NormalOpacity";
+            suffixes[(int)ImageType.EmissiveMap] = "_Emissive";
+            suffixes[(int)ImageType.AOMap] = "_AO";
+            suffixes[(int)ImageType.SilhouetteMap] = "_Silhouette";
+            suffixes[(int)ImageType.FlowMap] = "_Flow";
+            suffixes[(int)ImageType.AnisotropyMap] = "_Aniso";
+            suffixes[(int)ImageType.PaletteMap] = "_Palette";
+            suffixes[(int)ImageType.IndexMap] = "_Index";
 
         }
         public string GetSuffix(ImageType suffixType) {
-            // The index is the ImageType value, so each slot must match its enum member; a value
-            // outside 0 to 17 throws, and a slot never set returns null.
+            // The index is the ImageType value; a value at or past Map_Count throws, and a slot
+            // never set returns null.
             return suffixes[(int)suffixType];
         }
     }
