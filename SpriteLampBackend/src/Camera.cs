@@ -47,9 +47,9 @@ namespace SpriteLampBackend
         {
             //Normalise pixel position to [0,1]x[0,1] with origin at lower left
             //Add 0.5 to account for the center of the pixel
-            float normalisedX = ((float)pixelX+0.5f) / (float)(horizontalRes);
+            float normalisedX = (pixelX + 0.5f) / horizontalRes;
             // Screen y grows downward, so it is flipped to put the origin at the bottom.
-            float normalisedY = 1.0f - ((float)pixelY+0.5f) / (float)(verticalRes);
+            float normalisedY = 1.0f - (pixelY + 0.5f) / verticalRes;
 
             //Scale by width and height
             normalisedX *= width;

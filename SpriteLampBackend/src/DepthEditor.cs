@@ -215,9 +215,9 @@ namespace SpriteLampBackend
 				{
 					for (int y = 0; y < select_bounds_y1 - select_bounds_y0 + 1; y++)
 					{
-						float upD = (float)distances[x, y, 0];
-						float downD = (float)distances[x, y, 1];
-						float cartesianDistance = (float)Math.Sqrt(upD * upD + downD * downD);
+						float horizontalSteps = distances[x, y, 0];
+						float verticalSteps = distances[x, y, 1];
+						float cartesianDistance = (float)Math.Sqrt(horizontalSteps * horizontalSteps + verticalSteps * verticalSteps);
 
 						// Inside the solid radius the strength is full. The falloff ring ramps
 						// linearly to 0. For example, with solid 5 and falloff 5, a distance of
@@ -235,7 +235,7 @@ namespace SpriteLampBackend
 						}
 						else if (cartesianDistance < solidBlobSize + blobFalloffDistance)
 						{
-							float linearFulfillment = 1.0f - ((cartesianDistance - (float)solidBlobSize) / (float)(blobFalloffDistance));
+							float linearFulfillment = 1.0f - ((cartesianDistance - solidBlobSize) / blobFalloffDistance);
 							linearFulfillment = selection_command.SelectPixel(select_bounds_x0 + x, select_bounds_y0 + y, linearFulfillment * this.selectionLevel, imageProcessor.depthArrays[0][select_bounds_x0 + x, select_bounds_y0 + y]);
 
 							selectionArray[select_bounds_x0 + x, select_bounds_y0 + y] = linearFulfillment;
@@ -261,8 +261,8 @@ namespace SpriteLampBackend
 				// The position within the cell picks which side to toggle. Above 0.67 means the
 				// lower or right boundary, and below 0.33 means the one before it. While painting,
 				// a click near a corner on both axes does nothing.
-				float rem_y = position_gridspace_y - (float)selectY;
-				float rem_x = position_gridspace_x - (float)selectX;
+				float rem_y = position_gridspace_y - selectY;
+				float rem_x = position_gridspace_x - selectX;
 
 				if (selectState)
 				{

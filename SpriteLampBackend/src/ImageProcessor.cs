@@ -10,8 +10,8 @@ namespace SpriteLampBackend
 {
     public class ImageProcessor
     {
-        private Texture[] textures = new Texture[18];
-        private bool[] hasNonDefaultTexture = new bool[18];
+        private Texture[] textures = new Texture[(int)ImageType.Map_Count];
+        private bool[] hasNonDefaultTexture = new bool[(int)ImageType.Map_Count];
         public int width, height;
 
         private int mipCount;
@@ -34,7 +34,7 @@ namespace SpriteLampBackend
         {
             foreach (ImageType type in Enum.GetValues(typeof(ImageType)))
             {
-                if ((int)type >= 18)
+                if (type >= ImageType.Map_Count)
                 {
                     continue;
                 }
@@ -217,7 +217,7 @@ namespace SpriteLampBackend
                     {
                         // The normal+opacity map takes its alpha from the diffuse map when it has
                         // the same size, as in GenerateNormals.
-                        newNormOpacity.SetPixel(x, y, Color.FromArgb((int)diffuse.GetPixel(x, y).A, normCol));
+                        newNormOpacity.SetPixel(x, y, Color.FromArgb(diffuse.GetPixel(x, y).A, normCol));
                     }
                     else
                     {
@@ -427,8 +427,7 @@ namespace SpriteLampBackend
 
                     if (hasFront)
                     {
-                        float frontVal = front.GetPixel(x, y).R / 255f;
-                        zVal = frontVal;
+                        zVal = front.GetPixel(x, y).R / 255f;
                     }
                     else
                     {
@@ -736,8 +735,8 @@ namespace SpriteLampBackend
             {
                 for (int y = 0; y < height; y++)
                 {
-                    byte temp = aoRange > 0 ? (byte)(((aoAtPixel[x, y] - aoMin) / aoRange) * 255) : (byte)255;
-                    Color newCol = Color.FromArgb(temp, temp, temp);
+                    byte aoValue = aoRange > 0 ? (byte)(((aoAtPixel[x, y] - aoMin) / aoRange) * 255) : (byte)255;
+                    Color newCol = Color.FromArgb(aoValue, aoValue, aoValue);
                     aoMap.SetPixel(x, y, newCol);
                 }
             }
@@ -788,7 +787,7 @@ namespace SpriteLampBackend
                     // The depth is packed into alpha and the normal into RGB. This reads the depth
                     // bitmap that was just written above, so it must stay after
                     // PopulateDepthMapFromArray.
-                    Color outCol = Color.FromArgb((int)depthCol.R, (int)normalCol.R, (int)normalCol.G, (int)normalCol.B);
+                    Color outCol = Color.FromArgb(depthCol.R, normalCol.R, normalCol.G, normalCol.B);
                     newMap.SetPixel(x, y, outCol);
                 }
             }
@@ -858,9 +857,9 @@ namespace SpriteLampBackend
                     }
                     // Depth is normalised to 0–255 over the generated range. A constant depth
                     // gives depthRange 0, and is written as the lowest value, 0.
-                    byte temp = depthRange > 0 ? (byte)(((depthArrays[0][x, y] - minGeneratedDepth) / depthRange) * 255) : (byte)0;
-                    Color green = Color.FromArgb(temp, temp, temp);
-                    newDepth.SetPixel(x, y, green);
+                    byte depthValue = depthRange > 0 ? (byte)(((depthArrays[0][x, y] - minGeneratedDepth) / depthRange) * 255) : (byte)0;
+                    Color depthColour = Color.FromArgb(depthValue, depthValue, depthValue);
+                    newDepth.SetPixel(x, y, depthColour);
                 }
             }
             SetTexture(new Texture(newDepth), ImageType.DepthMap);
@@ -1049,10 +1048,10 @@ namespace SpriteLampBackend
                             // Orientation is then encoded with period π, so opposite flows match.
                             float angle = (float)Math.Atan2(anisotropyArray[x, y].Y, anisotropyArray[x, y].X);
                             angle *= 0.5f;
-                            Vector2 vec2OneHack = new Vector2((float)Math.Cos(angle), (float)Math.Sin(angle));
+                            Vector2 direction = new Vector2((float)Math.Cos(angle), (float)Math.Sin(angle));
                             anisotropyMap.SetPixel(x, y, Color.FromArgb(
-                                (int)((vec2OneHack.X * 0.5f + 0.5f) * 255f),
-                                (int)((vec2OneHack.Y * 0.5f + 0.5f) * 255f), 0));
+                                (int)((direction.X * 0.5f + 0.5f) * 255f),
+                                (int)((direction.Y * 0.5f + 0.5f) * 255f), 0));
                             break;
                         case 1:
                             if (anisotropyArray[x, y].Length > 0.001f)
@@ -1219,9 +1218,9 @@ namespace SpriteLampBackend
 
             public int CompareTo(Object obj)
             {
-                OrderedColour temp = obj as OrderedColour;
-                if (temp == null) { return 0; }
-                return CompareTo(temp);
+                OrderedColour otherColour = obj as OrderedColour;
+                if (otherColour == null) { return 0; }
+                return CompareTo(otherColour);
             }
 
             public int CompareTo(OrderedColour otherColour)
@@ -1258,8 +1257,7 @@ namespace SpriteLampBackend
                     Color diffCol = diffuse.GetPixel(x, y);
                     // Alpha is forced to opaque, so colours that differ only in transparency count
                     // once.
-                    Color temp = Color.FromArgb(255, diffCol.R, diffCol.G, diffCol.B);
-                    colourList.Add(temp);
+                    colourList.Add(Color.FromArgb(255, diffCol.R, diffCol.G, diffCol.B));
                 }
             }
             log.AppendText("Found " + colourList.Count + " unique colours in diffuse map." + Environment.NewLine);

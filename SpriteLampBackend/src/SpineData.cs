@@ -97,7 +97,7 @@ namespace SpriteLampBackend
 			if (gifSpeedOverride)
 			{
 				// Spreads one full loop over 30 calls.
-				speed = spineAnimation.Duration / (float)30.0f;
+				speed = spineAnimation.Duration / 30.0f;
 			}
 
 			float lastTime = time;

@@ -112,9 +112,9 @@ namespace SpriteLampBackend
         {
             GL.ActiveTexture(textureUnit);
             GL.BindTexture(TextureTarget.Texture2D, textureID);
-            int l = GL.GetUniformLocation(shaderHandle, uniformName);
+            int location = GL.GetUniformLocation(shaderHandle, uniformName);
             // Samplers take the unit index, not the enum value: TextureUnit.Texture2 becomes 2.
-            GL.Uniform1(l, (int)textureUnit-(int)TextureUnit.Texture0);
+            GL.Uniform1(location, (int)textureUnit-(int)TextureUnit.Texture0);
         }
 
         //Get a Bitmap version of this texture from VRAM. Warning, super slow
